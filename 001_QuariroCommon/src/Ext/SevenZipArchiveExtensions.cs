@@ -85,16 +85,14 @@ namespace Quariro.Common.Ext
 
             Util.FileHelper.SafeCreateDir(destination, true);
 
-            // 获取压缩包中的所有条目
-            var reader = archive.ExtractAllEntries();
-
-            // 遍历并解压所有文件
-            while (reader.MoveToNextEntry())
+            // 遍历并解压所有文件 (ExtractAllEntries only reads solid or 7z archives, so the
+            // entries are written one by one here)
+            foreach (var entry in archive.Entries)
             {
                 // Same rule as the 7z overload: only file entries are written.
-                if (!reader.Entry.IsDirectory)
+                if (!entry.IsDirectory)
                 {
-                    reader.WriteEntryToDirectory(destination, new ExtractionOptions
+                    entry.WriteToDirectory(destination, new ExtractionOptions
                     {
                         Overwrite = overwriteFiles,
                         ExtractFullPath = true,
@@ -125,16 +123,14 @@ namespace Quariro.Common.Ext
 
             Util.FileHelper.SafeCreateDir(destination, true);
 
-            // 获取压缩包中的所有条目
-            var reader = archive.ExtractAllEntries();
-
-            // 遍历并解压所有文件
-            while (reader.MoveToNextEntry())
+            // 遍历并解压所有文件 (ExtractAllEntries only reads solid or 7z archives, so the
+            // entries are written one by one here)
+            foreach (var entry in archive.Entries)
             {
                 // Same rule as the 7z overload: only file entries are written.
-                if (!reader.Entry.IsDirectory)
+                if (!entry.IsDirectory)
                 {
-                    reader.WriteEntryToDirectory(destination, new ExtractionOptions
+                    entry.WriteToDirectory(destination, new ExtractionOptions
                     {
                         Overwrite = overwriteFiles,
                         ExtractFullPath = true,
