@@ -23,9 +23,9 @@ namespace WebSrv.Abstractions
         /// <param name="res"></param>
         /// <param name="method"></param>
         /// <param name="encryptionType"></param>
-        /// <param name="lockToken"></param>
-        /// <param name="host"></param>
-        public WebSrvApiAttribute(string res,Method method = Method.Post,EncryptionType encryptionType = EncryptionType.NoEncryption,bool lockToken = true, string host="")
+        /// <param name="auth"></param>
+        /// <param name="domain"></param>
+        public WebSrvApiAttribute(string res,Method method = Method.Post,EncryptionType encryptionType = EncryptionType.NoEncryption,bool auth = true, string domain="")
         {
             // An empty host is stored as given, so an empty value is passed on to whatever reads
             // Host. Method defaults to Post and LockToken to true, so a bare resource gets locked,
@@ -33,8 +33,8 @@ namespace WebSrv.Abstractions
             ApiRes = res;
             Method = method;
             EncryptionType = encryptionType;
-            LockToken = lockToken;
-            Host = host;
+            LockToken = auth;
+            Host = domain;
         }
 
         /// <summary>
