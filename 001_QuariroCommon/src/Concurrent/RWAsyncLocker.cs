@@ -11,19 +11,19 @@ public sealed class RWAsyncLocker<T>(T value)
     private readonly object _count = new();
     private int _readers;
 
-    /// <summary>The current value, read without taking the lock.</summary>
+    /// <summary>The current value (default until first set), read without taking the lock.</summary>
     public T Value { get; private set; } = value;
 
     public async Task<TResult> ReadAsync<TResult>(Func<T, Task<TResult>> read, CancellationToken ct = default)
     {
-        await _readGate.WaitAsync(ct);
+        await _readGate.WaitAsync(ct).ConfigureAwait(false);
         try
         {
             bool first;
             lock (_count) first = ++_readers == 1;
             if (first)
             {
-                try { await _write.WaitAsync(ct); }
+                try { await _write.WaitAsync(ct).ConfigureAwait(false); }
                 catch { lock (_count) _readers--; throw; }
             }
         }
@@ -34,7 +34,7 @@ public sealed class RWAsyncLocker<T>(T value)
 
         try
         {
-            return await read(Value);
+            return await read(Value).ConfigureAwait(false);
         }
         finally
         {
@@ -48,10 +48,10 @@ public sealed class RWAsyncLocker<T>(T value)
     /// <summary>Replaces the value with what <paramref name="write"/> returns, alone.</summary>
     public async Task<T> WriteAsync(Func<T, Task<T>> write, CancellationToken ct = default)
     {
-        await _write.WaitAsync(ct);
+        await _write.WaitAsync(ct).ConfigureAwait(false);
         try
         {
-            Value = await write(Value);
+            Value = await write(Value).ConfigureAwait(false);
             return Value;
         }
         finally

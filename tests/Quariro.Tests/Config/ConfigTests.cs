@@ -1,6 +1,5 @@
 using System.Collections.Concurrent;
 using Quariro.Common.Config;
-using Quariro.Common.Util;
 using WebSrv.Abstractions.Config;
 using WebSrv.Entities;
 
@@ -8,8 +7,6 @@ namespace Quariro.Tests.Config;
 
 public class ConfigTests
 {
-    static ConfigTests() => EnvironmentHelper.BasePath = Directory.CreateTempSubdirectory().FullName;
-
     [Fact]
     public void GameAuthCache_keeps_saved_remark_removes_by_id_or_name_and_stars()
     {
