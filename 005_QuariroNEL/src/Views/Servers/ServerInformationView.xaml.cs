@@ -2,18 +2,8 @@
  * Pairs a character name with a one-letter uppercase initial, so a list can show the name beside a
  * letter badge.
  */
-using Quariro.Game.Proxy.Protected.Models.Announce;
-using Quariro.Game.Proxy.Sdk.Models.Announce;
-using Quariro.NEL.Services.Game;
-using Quariro.NEL.ViewModels.Announcement;
-using Quariro.NEL.ViewModels.Game;
-using Quariro.NEL.ViewModels.Game.Components;
-using Quariro.NEL.ViewModels.Servers;
-using Quariro.NEL.Services.Dialogs;
-using Quariro.NEL.Services.Infra;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Navigation;
-using Quariro.NEL.ViewModels.Announcement.Components;
 
 namespace Quariro.NEL.Views.Servers;
 

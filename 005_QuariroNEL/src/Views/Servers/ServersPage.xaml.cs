@@ -9,7 +9,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media.Animation;
 using Microsoft.UI.Xaml.Navigation;
-using Quariro.NEL.Utils;
 using System;
 using System.Runtime.InteropServices.WindowsRuntime;
 using Windows.Foundation;

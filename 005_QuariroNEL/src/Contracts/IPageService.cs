@@ -1,0 +1,6 @@
+namespace Quariro.NEL.Contracts;
+
+public interface IPageService
+{
+    Type GetPageType(string key);
+}
