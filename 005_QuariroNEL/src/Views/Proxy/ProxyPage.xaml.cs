@@ -48,7 +48,7 @@ namespace Quariro.NEL.Views.Proxy
                     return;
                 }
 
-                var all = new List<Quariro.Game.Proxy.CSProxyServer>();
+                var all = new List<(LaunchStateService State, string Role, Quariro.Game.Proxy.CSProxyServer Proxy)>();
                 // Collects proxies across every launch state; one state can contribute several.
                 foreach (var state in LaunchStateFactory.GetAll())
                 {
@@ -56,10 +56,10 @@ namespace Quariro.NEL.Views.Proxy
                     // the other states still appear.
                     try
                     {
-                        foreach (var proxy in state.GetProxyServers())
+                        foreach (var (role, proxy) in state.ProxyServers)
                         {
                             // Only proxies reporting Running are shown; stopped ones are left out.
-                            if (proxy.Running) all.Add(proxy);
+                            if (proxy.Running) all.Add((state, role, proxy));
                         }
                     }
                     catch { }
@@ -74,7 +74,7 @@ namespace Quariro.NEL.Views.Proxy
                 // Hides an empty state that an earlier refresh may have shown, since ShowEmpty
                 // only ever makes it visible.
                 EmptyState.Visibility = Visibility.Collapsed;
-                foreach (var proxy in all)
+                foreach (var (state, role, proxy) in all)
                 {
                     string displayAddr = $"{proxy.ProxyServerIP}:{proxy.ProxyServerPort}";
 
@@ -183,11 +183,11 @@ namespace Quariro.NEL.Views.Proxy
                     ToolTipService.SetToolTip(stopBtn, "停止代理");
                     // The handler holds this card's proxy in captured, so each stop button acts on
                     // its own proxy.
-                    stopBtn.Click += (s, ev) =>
+                    stopBtn.Click += async (s, ev) =>
                     {
-                        // An error thrown while disposing is ignored, and the list is still
-                        // rebuilt from the proxies' current Running values.
-                        try { captured.Dispose(); } catch { }
+                        // Stopped through its launch state, which also takes it out of that
+                        // state's proxy list; an error is ignored and the list is still rebuilt.
+                        try { await state.StopProxyServerAsync(role, captured); } catch { }
                         RefreshProxyList();
                     };
                     Grid.SetColumn(stopBtn, 4);

@@ -147,9 +147,12 @@ public sealed partial class ServerLaunchSettingsPage : Page
             var accountId = _manager.GameAccount?.EntityID ?? "";
             var state = LaunchStateFactory.Get(userId, accountId, _server.GameId);
 
-            // Creates a LaunchConfig when none exists and assigns it back, so the memory value
-            // always has a place to be stored.
-            var launchCfg = state.Config.LaunchCfg ?? new LaunchConfig();
+            // Creates a LaunchConfig when none is stored and assigns it back, so the memory value
+            // always has a place to be stored. With nothing stored the getter returns the shared
+            // LaunchConfig.Default, which must not be changed for every other server.
+            var launchCfg = state.Config.LaunchCfg;
+            if (launchCfg is null || ReferenceEquals(launchCfg, LaunchConfig.Default))
+                launchCfg = new LaunchConfig();
             // The cast drops any fraction of the slider value. For example, 4096.0 becomes 4096.
             launchCfg.MemoryMB = (int)MemorySlider.Value;
             state.Config.LaunchCfg = launchCfg;
