@@ -184,6 +184,9 @@ public sealed partial class StubServer
         // Purchases: the stand-in takes no payment, so every purchase or buy answers unpaid.
         foreach (var route in new[] { "/user-item-purchase", "/item/user-is-purchase-item", "/mc-item-buy", "/buy-item-result" })
             MapSigned(app, state, route, (_, _) => Error(50, "unpaid: the stand-in takes no payment"));
+
+        // Games, rentals, roles, server addresses and client downloads (GameStub.cs).
+        MapGames(app, state);
     }
 
     private static void MapSigned(WebApplication app, WebApiState state, string route, Func<string, string, IResult> handle)
