@@ -20,6 +20,7 @@ public class Component
 
     /// <summary>
     /// 下载信息
+    /// Filled only in the constructor.
     /// </summary>
     public Dictionary<EGameVersion, ItemDownloadSubEntity> DownInfos { get; }
 
@@ -31,6 +32,7 @@ public class Component
         MasterType = componentDownloadEntity.MasterType;
         ID = componentDownloadEntity.ItemID;
         DownInfos = new Dictionary<EGameVersion, ItemDownloadSubEntity>();
+        // An empty SubEntities list leaves DownInfos empty rather than null.
         foreach (var downInfo in componentDownloadEntity.SubEntities)
         {
             // Indexer assignment lets a later sub-entity with the same version replace an earlier

@@ -11,24 +11,10 @@ using System.Collections.Concurrent;
 using System.Threading.Channels;
 using Downloader;
 using Quariro.Common.Config;
-using Quariro.Common.Diag;
-using Quariro.Common.Enum;
-using Quariro.Common.EventBus;
-using Quariro.Common.JVM;
-using Quariro.Common.Ntfy;
-using Quariro.Common.RentalServer;
 using Quariro.Common.Util;
-using Quariro.Game.Proxy.Sdk;
 using Quariro.Thrid.Game;
 using Quariro.Thrid.Game.Config;
-using Quariro.Thrid.Game.Config.Mijava;
-using Quariro.Thrid.Game.Configs.GameClient;
-using Quariro.Thrid.Game.JavaProvider;
-using Quariro.Thrid.Game.Model.LaunchCfg;
-using Quariro.Thrid.Game.Utils;
 using Timer = System.Timers.Timer;
-using WebSrv.Entities.Rental;
-using Quariro.Thrid.Game.Utils.Env;
 
 namespace Quariro.Thrid.State;
 

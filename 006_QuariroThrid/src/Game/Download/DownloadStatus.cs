@@ -2,6 +2,8 @@ namespace Quariro.Thrid.Game.Download;
 
 /// <summary>
 /// 下载状态
+/// Values are implicit, counted from 0 in declaration order, so inserting a member
+/// renumbers every member after it.
 /// </summary>
 public enum DownloadStatus
 {

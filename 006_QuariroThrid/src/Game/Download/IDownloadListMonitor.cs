@@ -9,5 +9,6 @@ public interface IDownloadListMonitor
     IReadOnlyList<DownloadItem> List { get; }
 
     /// <summary>当列表项集合发生增删替换时触发</summary>
+    /// <remarks>Progress within an item is not signalled here.</remarks>
     event EventHandler? ListChanged;
 }

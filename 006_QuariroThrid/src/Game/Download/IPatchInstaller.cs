@@ -4,6 +4,7 @@
  * follows the work through the ProgressChanged and Completed events.
  */
 using System.Threading.Tasks;
+using WebSrv.Entities;
 
 namespace Quariro.Thrid.Game.Download;
 
@@ -16,6 +17,8 @@ public interface IPatchInstaller
 
     /// <summary>
     /// 异步检查更新：返回检查出来的补丁描述与是否需要更新。
+    /// needUpdate is returned together with the descriptor, so a single call gives both the patch
+    /// and whether it counts as new.
     /// </summary>
     Task<(PatchDescriptor descriptor, bool needUpdate)> CheckUpdateAsync(NetGame game);
     /// <summary>
