@@ -100,7 +100,7 @@ public sealed partial class StubServer
         using (var zip = new ZipArchive(buffer, ZipArchiveMode.Create))
         {
             using var writer = new StreamWriter(zip.CreateEntry(".minecraft/versions/stand-in/stand-in.json").Open(), Encoding.UTF8);
-            writer.Write("""{"id":"stand-in","mainClass":"net.minecraft.client.main.Main"}""");
+            writer.Write("""{"id":"stand-in","mainClass":"stand.in.client.Main"}""");
         }
         return buffer.ToArray();
     }
