@@ -12,6 +12,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Text.Json;
 using Quariro.Common.Config;
+using Quariro.Common.Util;
 using Microsoft.UI.Text;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;

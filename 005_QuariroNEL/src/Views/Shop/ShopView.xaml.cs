@@ -10,6 +10,7 @@ using Microsoft.UI.Xaml.Media.Imaging;
 using Quariro.Helios.Client;
 using Quariro.NEL.Views.Log;
 using WebSrv.Entities;
+using WebSrv.Entities.Requests;
 
 namespace Quariro.NEL.Views.Shop;
 
