@@ -1,14 +1,18 @@
 /*
  * Lists the saved game accounts as cards built in code; each card can make its account the
- * default or remove it. Changing or removing the default goes through App.State, which tells the
+ * default or remove it. A pasted sauth text is signed in on the web API (settings.json's
+ * ServerConfig) and saved as a game account under the entity id the sign-in gives; the first one
+ * becomes the default. Changing or removing the default goes through App.State, which tells the
  * server pages that the default account changed.
  */
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Navigation;
+using Quariro.Helios;
 using Quariro.Helios.Client;
 using Quariro.NEL.Views.Log;
+using WebSrv.Abstractions;
 using WebSrv.Entities;
 
 namespace Quariro.NEL.Views.Accounts;
@@ -36,6 +40,37 @@ public sealed partial class AccountsPage : Page
         var defaultId = App.State.DefaultAccountEntityId;
         foreach (var account in accounts)
             AccountsPanel.Children.Add(BuildCard(account, account.EntityID == defaultId));
+    }
+
+    private async void AddAccount_Click(object sender, RoutedEventArgs e)
+    {
+        var text = SauthBox.Text.Trim();
+        if (text.Length == 0) return;
+        AddAccountButton.IsEnabled = false;
+        try
+        {
+            var core = new WebSrvCore(HeliosSettings.Current.ServerConfig);
+            IAuthenticationService auth = new AuthenticationService(core);
+            auth.SetAuthFactory(() => SauthLoginService.Default.LoginAsync(new LoginOption { Account = text, Method = LoginMethod.Sauth }));
+            var entity = await auth.LoginAsync();
+            var account = new GameAccount { EntityID = entity.EntityID ?? "", Username = entity.Account, SauthJson = text };
+            ThridManager.GetGameAuthCache().AddOrUpdateGameAccount(account);
+            if (App.State.DefaultAccountEntityId is null)
+                await App.State.SetDefaultAccountAsync(account);
+            LogPage.Info($"已添加游戏账号 {account.EntityID}");
+            ShowInfo($"已添加游戏账号 {account.EntityID}", InfoBarSeverity.Success);
+            SauthBox.Text = "";
+        }
+        catch (Exception ex)
+        {
+            LogPage.Error("添加游戏账号失败: " + ex.Message);
+            ShowInfo("添加游戏账号失败：" + ex.Message, InfoBarSeverity.Error);
+        }
+        finally
+        {
+            AddAccountButton.IsEnabled = true;
+        }
+        RefreshAccounts();
     }
 
     private Border BuildCard(GameAccount account, bool isDefault)

@@ -1,7 +1,9 @@
 /*
- * The hub of one role on one server, opened by the role page's enter button: shows the role and
- * leads to the role's mods, plugins and launch settings, each page getting the server, the role
- * and the default account's manager.
+ * The hub of one role on one server, opened by the role page's enter button: shows the role,
+ * launches it through RoleLauncher with the game, its client download and its server addresses
+ * from the default account's GameAPI (progress in the bar below), and leads to the role's mods,
+ * plugins and launch settings, each page getting the server, the role and the default account's
+ * manager.
  */
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -10,6 +12,10 @@ using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Media.Animation;
 using Microsoft.UI.Xaml.Navigation;
 using Quariro.Helios.Client;
+using Quariro.NEL.Views.Log;
+using Quariro.Thrid.Game;
+using Quariro.Thrid.State;
+using WebSrv.Entities;
 
 namespace Quariro.NEL.Views.Servers;
 
@@ -40,6 +46,50 @@ public sealed partial class ServerRoleDetailPage : Page
         try { _manager = await ThridManager.GetDefaultInstanceAsync(); } catch { }
         if (_manager == null)
             ShowInfo("请先登录并设置默认游戏账号", InfoBarSeverity.Warning);
+    }
+
+    private async void Launch_Click(object sender, RoutedEventArgs e)
+    {
+        if (_server == null || _manager == null || string.IsNullOrWhiteSpace(_roleName))
+        {
+            ShowInfo("请先登录并设置默认游戏账号，再选择角色", InfoBarSeverity.Warning);
+            return;
+        }
+        var gameId = _server.GameId;
+        LaunchButton.IsEnabled = false;
+        LaunchPanel.Visibility = Visibility.Visible;
+        var progress = new Progress<LaunchProgressUpdate>(p =>
+        {
+            LaunchProgress.IsIndeterminate = p.Percent is null;
+            LaunchProgress.Value = p.Percent ?? 0;
+            LaunchStatusText.Text = p.Message;
+        });
+        try
+        {
+            ((IProgress<LaunchProgressUpdate>)progress).Report(new LaunchProgressUpdate("正在获取服务器信息"));
+            var game = (await _manager.GameAPI.GetNetGameListAsync()).FirstOrDefault(g => g.EntityID == gameId)
+                ?? throw new InvalidOperationException("未找到该服务器的游戏信息");
+            var download = (await _manager.GameAPI.ItemDownloadAPI.GetDownloadInfo(new ItemIDRequest(gameId))).Entity
+                ?? throw new InvalidOperationException("未取得客户端下载信息");
+            var addresses = await _manager.GameAPI.GetServerAddressesAsync(gameId);
+            if (addresses.Count == 0) throw new InvalidOperationException("未取得服务器地址");
+            var userId = QuariroClient.Auth.User?.Id.ToString() ?? "0";
+            var state = LaunchStateFactory.Get(userId, _manager.GameAccount?.EntityID ?? "", gameId);
+            var result = await RoleLauncher.LaunchAsync(state, _roleName, game, [download], addresses, progress);
+            if (!result.Success) throw new InvalidOperationException(result.ErrorMessage);
+            LogPage.Info($"已启动角色 {_roleName}（{_server.Name}）");
+            ShowInfo($"角色 {_roleName} 已启动", InfoBarSeverity.Success);
+        }
+        catch (Exception ex)
+        {
+            LogPage.Error($"启动角色 {_roleName} 失败: {ex.Message}");
+            ShowInfo("启动失败：" + ex.Message, InfoBarSeverity.Error);
+            LaunchPanel.Visibility = Visibility.Collapsed;
+        }
+        finally
+        {
+            LaunchButton.IsEnabled = true;
+        }
     }
 
     private void OpenMods_Click(object sender, RoutedEventArgs e)
