@@ -169,6 +169,15 @@ public sealed partial class StubServer
                 }).ToList());
         });
 
+        // Details of a shop item (its id as the item list gives it): the item's maker and prices.
+        MapSigned(app, state, "/mc-item-details/get-info", (_, body) =>
+        {
+            var id = JsonSerializer.Deserialize<ItemIDRequest>(body, Json)!.ItemID ?? "";
+            var item = state.Items.Select(i => i.Item).FirstOrDefault(i => id.EndsWith("-" + i.EntityID, StringComparison.Ordinal));
+            return item == null ? Error(30, "no such shop item: " + id)
+                : Ok(new ShopItemInfoEntity { EntityID = id, Name = item.Name, Info = $"{item.DeveloperName ?? "-"} · {item.Diamonds} diamonds · {item.Points} points" });
+        });
+
         // Download info of the items seeded into WebApiState.Downloads.
         MapSigned(app, state, "/user-item-download-v2", (_, body) =>
         {
