@@ -77,6 +77,9 @@ public sealed partial class ServerRoleDetailPage : Page
             var state = LaunchStateFactory.Get(userId, _manager.GameAccount?.EntityID ?? "", gameId);
             var result = await RoleLauncher.LaunchAsync(state, _roleName, game, [download], addresses, progress);
             if (!result.Success) throw new InvalidOperationException(result.ErrorMessage);
+            // A proxy-only launch reports no final step of its own.
+            LaunchProgress.IsIndeterminate = false;
+            LaunchProgress.Value = 100;
             LogPage.Info($"已启动角色 {_roleName}（{_server.Name}）");
             ShowInfo($"角色 {_roleName} 已启动", InfoBarSeverity.Success);
         }
