@@ -67,15 +67,18 @@ public sealed class ThridManager
     }
 
     private static async Task<ThridManager> LoginAsync(GameAccount account)
+        => new(account, (await SignInAsync(account.SauthJson ?? string.Empty)).Core);
+
+    /// <summary>Signs a sauth text in on the web API (settings.json's ServerConfig).</summary>
+    public static async Task<(IWebSrvCore Core, AuthenticationEntity Entity)> SignInAsync(string sauth)
     {
         var core = new WebSrvCore(HeliosSettings.Current.ServerConfig);
         IAuthenticationService auth = new AuthenticationService(core);
         auth.SetAuthFactory(() => SauthLoginService.Default.LoginAsync(new LoginOption
         {
-            Account = account.SauthJson ?? string.Empty,
+            Account = sauth,
             Method = LoginMethod.Sauth,
         }));
-        await auth.LoginAsync();
-        return new ThridManager(account, core);
+        return (core, await auth.LoginAsync());
     }
 }

@@ -15,13 +15,4 @@ public class PluginDescriptorTests
             d => d.Key == BJDS2CEventHandler.Key);
         Assert.False(string.IsNullOrWhiteSpace(descriptor.DisplayName));
     }
-
-    [Fact]
-    public void Lists_a_plugin_only_for_the_games_it_applies_to()
-    {
-        PluginMessageHandlerFactory.Register(new PluginDescriptor("test.only-x", "X", "", (id, _) => id == "x"));
-
-        Assert.Contains(PluginMessageHandlerFactory.GetPluginDescriptors("x", ""), d => d.Key == "test.only-x");
-        Assert.DoesNotContain(PluginMessageHandlerFactory.GetPluginDescriptors("y", ""), d => d.Key == "test.only-x");
-    }
 }

@@ -9,10 +9,8 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Navigation;
-using Quariro.Helios;
 using Quariro.Helios.Client;
 using Quariro.NEL.Views.Log;
-using WebSrv.Abstractions;
 using WebSrv.Entities;
 
 namespace Quariro.NEL.Views.Accounts;
@@ -49,10 +47,7 @@ public sealed partial class AccountsPage : Page
         AddAccountButton.IsEnabled = false;
         try
         {
-            var core = new WebSrvCore(HeliosSettings.Current.ServerConfig);
-            IAuthenticationService auth = new AuthenticationService(core);
-            auth.SetAuthFactory(() => SauthLoginService.Default.LoginAsync(new LoginOption { Account = text, Method = LoginMethod.Sauth }));
-            var entity = await auth.LoginAsync();
+            var (_, entity) = await ThridManager.SignInAsync(text);
             var account = new GameAccount { EntityID = entity.EntityID ?? "", Username = entity.Account, SauthJson = text };
             ThridManager.GetGameAuthCache().AddOrUpdateGameAccount(account);
             if (App.State.DefaultAccountEntityId is null)

@@ -2,13 +2,9 @@ namespace Quariro.Game.Proxy.PacketHandler.Play.PluginMessage;
 
 /// <summary>
 /// A plugin the proxy can apply to a game's plugin messages; the key is what a role's
-/// DisabledPluginKeys names. AppliesTo (gameId, gameVersion) limits it to some games; null: all.
+/// DisabledPluginKeys names.
 /// </summary>
-public sealed record PluginDescriptor(
-    string Key,
-    string DisplayName,
-    string Description,
-    Func<string, string, bool>? AppliesTo = null);
+public sealed record PluginDescriptor(string Key, string DisplayName, string Description);
 
 /// <summary>
 /// Holds the plugins registered by their handlers' module initializers.
@@ -34,7 +30,7 @@ public static class PluginMessageHandlerFactory
     {
         lock (Lock)
         {
-            return Descriptors.Where(d => d.AppliesTo is null || d.AppliesTo(gameId, gameVersion)).ToList();
+            return Descriptors.ToList();
         }
     }
 }
