@@ -8,7 +8,7 @@ namespace Quariro.Helios.Game;
 /// <summary>
 /// The web API of one signed-in game account: the containers WebApiService fills, and the game
 /// list, rental list, roles and server addresses. For a launch: the game's server addresses
-/// (GetServerAddressesAsync) and its download entities (ItemDownloadAPI.GetDownloadInfoList with
+/// (GetServerAddressesAsync) and its download entities (ItemDownloadAPI.GetDownloadInfo with
 /// the game id).
 /// </summary>
 public sealed class GameAPI
