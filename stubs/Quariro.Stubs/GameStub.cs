@@ -1,6 +1,6 @@
 // Stand-in, part of the web API stand-in (WebApiStub.cs): the game list, rental list, roles (a
 // created role is listed after), server addresses and client download of the game platform, in
-// memory. Every game's server is --WebApi:GameServer (host:port, default 127.0.0.1:25565); every
+// memory. A user's roles of a game are listed whatever game type is asked. Every game's server is --WebApi:GameServer (host:port, default 127.0.0.1:25565); every
 // game downloads the same small client archive, served here (a version file naming a main class).
 using System.Collections.Concurrent;
 using System.IO.Compression;
@@ -55,7 +55,7 @@ public sealed partial class StubServer
         {
             var req = JsonSerializer.Deserialize<QueryRoleListRequestDto>(body, Json)!;
             var list = roles.GetOrAdd((userId, req.GameID), _ => []);
-            lock (list) return OkList(list.Where(r => r.GameType == req.GameType).Skip(req.Offset).Take(req.Length).ToList());
+            lock (list) return OkList(list.Skip(req.Offset).Take(req.Length).ToList());
         });
         MapSigned(app, state, "/game-character", (userId, body) =>
         {
@@ -79,10 +79,13 @@ public sealed partial class StubServer
         });
 
         app.MapGet("/files/client.zip", () => Results.Bytes(client, "application/zip"));
-        // The archive's URL needs the HTTP listener's address, known once the server has started.
+        app.MapGet("/files/item.png", () => Results.Bytes(ItemImage, "image/png"));
+        // The archive's and image's URLs need the HTTP listener's address, known once the server has started.
         app.Lifetime.ApplicationStarted.Register(() =>
         {
             var httpUrl = app.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>()!.Addresses.ElementAt(1);
+            foreach (var (item, _, _, _) in state.Items)
+                item.TitleImageURL = httpUrl + "/files/item.png";
             foreach (var game in NetGames)
             {
                 state.Downloads[game.EntityID!] = new ItemDownloadEntity
@@ -93,6 +96,10 @@ public sealed partial class StubServer
             }
         });
     }
+
+    /// <summary>The one image of every seed item: an 8x8 PNG checkerboard.</summary>
+    private static readonly byte[] ItemImage = Convert.FromBase64String(
+        "iVBORw0KGgoAAAANSUhEUgAAAAgAAAAICAIAAABLbSncAAAAHklEQVR42mM4YWMDRGDiBDKbAacEphCEjVuCDnYAAEKZUAFUuoWMAAAAAElFTkSuQmCC");
 
     private static byte[] ClientArchive()
     {

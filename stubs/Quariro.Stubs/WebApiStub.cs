@@ -1,6 +1,7 @@
 // Stand-in: the game platform's web API and its login routes, in memory on the HTTP/1.1 listener.
 // Not the real platform; see README "Stand-ins". Signing and encryption follow WebSrvCrypto (the
-// platform's own algorithms are not known). Purchases and buys answer unpaid.
+// platform's own algorithms are not known). Purchases and buys answer unpaid, and so does applying a
+// priced or VIP skin.
 using System.Collections.Concurrent;
 using System.Security.Cryptography;
 using System.Text.Json;
@@ -27,7 +28,7 @@ public sealed partial class StubServer
         public readonly List<(ItemEntity Item, bool Vip, bool Activity, string ShopType)> Items =
         [
             (new ItemEntity { EntityID = "10000", Name = "Default", MasterTypeID = 10, PublishTime = 1 }, false, false, "skins"),
-            (new ItemEntity { EntityID = "20001", Name = "Red Hoodie", MasterTypeID = 10, Points = 120, PublishTime = 3, TitleImageURL = "https://img.invalid/20001.png", DeveloperName = "Studio A" }, false, false, "skins"),
+            (new ItemEntity { EntityID = "20001", Name = "Red Hoodie", MasterTypeID = 10, Points = 120, PublishTime = 3, DeveloperName = "Studio A" }, false, false, "skins"),
             (new ItemEntity { EntityID = "20002", Name = "Knight", MasterTypeID = 10, Diamonds = 30, PublishTime = 2 }, true, false, "skins"),
             (new ItemEntity { EntityID = "20003", Name = "Lantern", MasterTypeID = 10, PublishTime = 4 }, false, true, "skins"),
             (new ItemEntity { EntityID = "30001", Name = "Minimap", MasterTypeID = 2, PublishTime = 5 }, false, false, "mods"),
@@ -100,6 +101,9 @@ public sealed partial class StubServer
             var unknown = req.Settings.FirstOrDefault(s => s.SkinID != null && state.Items.All(i => i.Item.EntityID != s.SkinID));
             if (unknown != null)
                 return Error(20, "no such skin: " + unknown.SkinID);
+            // Nothing can be bought here, so nobody owns a priced or VIP skin.
+            if (req.Settings.Any(s => state.Items.Any(i => i.Item.EntityID == s.SkinID && (i.Vip || i.Item.Points > 0 || i.Item.Diamonds > 0 || i.Item.Price > 0))))
+                return Error(50, "unpaid: the skin is not owned");
             var list = state.Skins.GetOrAdd(userId, _ => []);
             lock (list)
             {

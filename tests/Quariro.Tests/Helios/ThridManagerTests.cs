@@ -42,6 +42,8 @@ public class ThridManagerTests
         await manager.GameAPI.AddCharacterAsync(new AddRoleRequestDto { GameID = games[0].EntityID, GameType = EGameType.MOBILE_GAME, Name = "Steve" });
         var role = Assert.Single((await manager.GameAPI.QueryCharacterListAsync(query)).Entities!);
         Assert.Equal("Steve", role.ToRaw().Name);
+        // The skin page asks for the same role under another game type.
+        Assert.Single((await manager.GameAPI.QueryCharacterListAsync(new QueryRoleListRequestDto { GameID = games[0].EntityID, GameType = EGameType.SERVICE_GAME })).Entities!);
 
         // What a launch of the role needs: the game's server addresses and its client download.
         Assert.NotEmpty(await manager.GameAPI.GetServerAddressesAsync(games[0].EntityID!));

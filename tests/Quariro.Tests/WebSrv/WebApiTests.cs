@@ -60,10 +60,16 @@ public class WebApiTests
 
         await skins.SetSkinSettings(new GameSkinSettingsRequest
         {
-            Settings = [new GameTextureEntity { GameType = EGameType.SERVICE_GAME, ClientType = EGameClientType.GAME_CLIENT, SkinType = ESkinTextureType.SKIN, SkinID = "20002" }],
+            Settings = [new GameTextureEntity { GameType = EGameType.SERVICE_GAME, ClientType = EGameClientType.GAME_CLIENT, SkinType = ESkinTextureType.SKIN, SkinID = "10000" }],
         });
         var read = await skins.QuerySkin(new QueryGameSkinRequest(user.EntityID));
-        Assert.Equal("20002", Assert.Single(read.Entities!).SkinID);
+        Assert.Equal("10000", Assert.Single(read.Entities!).SkinID);
+        // A VIP or priced skin is not owned, so applying it answers unpaid.
+        var notOwned = await Assert.ThrowsAsync<WebSrvApiException>(() => skins.SetSkinSettings(new GameSkinSettingsRequest
+        {
+            Settings = [new GameTextureEntity { SkinID = "20002" }],
+        }));
+        Assert.Equal(50, notOwned.Response!.Code);
 
         // Raw requests through ExecuteDefault are signed too; the item queries answer the catalogue.
         var raw = await core.WebSrv.ExecuteDefault(new WebSrvRequest("/item/search-by-type", Method.Post)
@@ -71,6 +77,9 @@ public class WebApiTests
         Assert.Contains("\"entity_id\":\"20002\"", raw!.Content);
         var item = await core.WebSrv.Create<ItemQueryContainer>().QueryItemByID("20001");
         Assert.Equal("Red Hoodie", item.Entity!.Name);
+        // Its image is served by the stand-in, so a preview loads.
+        using var http = new HttpClient();
+        Assert.Equal("image/png", (await http.GetAsync(item.Entity.TitleImageURL)).Content.Headers.ContentType!.MediaType);
 
         var unknown = await Assert.ThrowsAsync<WebSrvApiException>(() => skins.SetSkinSettings(new GameSkinSettingsRequest
         {
