@@ -51,7 +51,10 @@ public static class RoleLauncher
                 proxy.Start();
                 Log($"代理已启动 {proxy.ProxyServerIP}:{proxy.ProxyServerPort} -> {proxy.ServerIP}:{proxy.ServerPort}");
                 if (cfg.Mode == LaunchMode.ProxyOnly)
+                {
+                    LaunchProgressUpdate.ReportSafely(progress, new LaunchProgressUpdate($"代理已启动 {proxy.ProxyServerIP}:{proxy.ProxyServerPort}", 100));
                     return new LaunchResult { Success = true, ProxyInstance = proxy };
+                }
             }
 
             await InstallClientAsync(state, game, downloads, progress, Log);

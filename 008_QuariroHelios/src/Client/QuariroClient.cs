@@ -36,6 +36,13 @@ public sealed class AuthClient
         return SignedIn(username, await PostAsync<LoginResponse>("relogin", new { username, token }));
     }
 
+    /// <summary>Signs out: no user, and no saved token for a relogin.</summary>
+    public void Logout()
+    {
+        User = null;
+        AuthManager.AnkhCache.Token = null;
+    }
+
     public async Task RegisterAsync(string username, string password, string email, string code)
         => Check(await PostAsync<object>("register", new { username, password, email, code }));
 

@@ -52,7 +52,7 @@ public sealed class ThridManager
         var account = cache.GetGameAccountByID(cache.DefaultAccountEntityID ?? "");
         if (account == null) return null;
 
-        var key = $"{QuariroClient.Auth.User!.Id}/{account.EntityID}/{account.SauthJson}";
+        var key = Key(account);
         var instance = Instances.GetOrAdd(key, _ => new Lazy<Task<ThridManager>>(() => LoginAsync(account)));
         try
         {
@@ -64,6 +64,21 @@ public sealed class ThridManager
             Instances.TryRemove(new(key, instance));
             throw;
         }
+    }
+
+    private static string Key(GameAccount account) => $"{QuariroClient.Auth.User!.Id}/{account.EntityID}/{account.SauthJson}";
+
+    /// <summary>
+    /// Signs a sauth in and saves it as a game account of the signed-in user. The new session
+    /// becomes the account's instance: the server ends the one an earlier sign-in of it holds.
+    /// </summary>
+    public static async Task<GameAccount> AddAccountAsync(string sauth)
+    {
+        var (core, entity) = await SignInAsync(sauth);
+        var account = new GameAccount { EntityID = entity.EntityID ?? "", Username = entity.Account, SauthJson = sauth };
+        GetGameAuthCache().AddOrUpdateGameAccount(account);
+        Instances[Key(account)] = new Lazy<Task<ThridManager>>(Task.FromResult(new ThridManager(account, core)));
+        return account;
     }
 
     private static async Task<ThridManager> LoginAsync(GameAccount account)

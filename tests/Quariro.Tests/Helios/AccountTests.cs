@@ -33,5 +33,10 @@ public class AccountTests
         var fresh = new AuthClient();
         Assert.NotNull(await fresh.ReloginAccountAsync("alice"));
         Assert.Equal(login.Id, fresh.User!.Id);
+
+        // After logout neither the user nor the token for a relogin is left.
+        auth.Logout();
+        Assert.False(QuariroClient.IsLogin());
+        Assert.Null(await auth.ReloginAccountAsync("alice"));
     }
 }

@@ -49,5 +49,13 @@ public class ThridManagerTests
         Assert.NotEmpty(await manager.GameAPI.GetServerAddressesAsync(games[0].EntityID!));
         var download = await manager.GameAPI.ItemDownloadAPI.GetDownloadInfo(new ItemIDRequest(games[0].EntityID));
         Assert.Equal(games[0].MCVersion, Assert.Single(download.Entity!.SubEntities).GameVerison);
+
+        // Adding a saved account again ends its first session on the server; its instance is the new one.
+        await ThridManager.SetDefaultAccountAsync(await ThridManager.AddAccountAsync(Account("", "sdk-3").SauthJson!));
+        var first = await ThridManager.GetDefaultInstanceAsync();
+        await ThridManager.AddAccountAsync(first!.GameAccount.SauthJson!);
+        var second = await ThridManager.GetDefaultInstanceAsync();
+        Assert.NotSame(first, second);
+        Assert.NotEmpty(await second!.GameAPI.GetNetGameListAsync());
     }
 }

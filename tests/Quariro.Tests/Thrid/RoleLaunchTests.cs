@@ -81,6 +81,7 @@ public sealed class RoleLaunchTests : IDisposable
         Assert.True(proxy.Running);
         Assert.Null(result.ProcessInstance);
         Assert.Equal(0, _files.Hits);
+        Assert.Contains(_updates, u => u.Percent == 100 && u.Message.Contains($":{proxy.ProxyServerPort}"));
         using var client = new TcpClient();
         await client.ConnectAsync(proxy.ProxyServerIP, proxy.ProxyServerPort);
         await AssertServerJoined();

@@ -47,9 +47,7 @@ public sealed partial class AccountsPage : Page
         AddAccountButton.IsEnabled = false;
         try
         {
-            var (_, entity) = await ThridManager.SignInAsync(text);
-            var account = new GameAccount { EntityID = entity.EntityID ?? "", Username = entity.Account, SauthJson = text };
-            ThridManager.GetGameAuthCache().AddOrUpdateGameAccount(account);
+            var account = await ThridManager.AddAccountAsync(text);
             if (App.State.DefaultAccountEntityId is null)
                 await App.State.SetDefaultAccountAsync(account);
             LogPage.Info($"已添加游戏账号 {account.EntityID}");

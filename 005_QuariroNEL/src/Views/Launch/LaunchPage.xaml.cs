@@ -1,6 +1,7 @@
 /*
  * Shows, for every launch state (one per user, game account and game), its download and install
- * tasks with their progress and the newest lines of its log. Task rows change in place without
+ * tasks with their progress and the newest lines of its log and of each role's log (where the game's
+ * own output goes). Task rows change in place without
  * events, so a timer on the UI thread rebuilds the cards each second, but only when a task or the
  * log changed since the last build.
  */
@@ -36,16 +37,20 @@ public sealed partial class LaunchPage : Page
     private void Refresh(bool force)
     {
         var states = LaunchStateFactory.GetAll()
-            .Select(s => (State: s, Tasks: s.GetTasksSnapshot(), Logs: s.GetSharedLogsSnapshot()))
-            .Where(s => s.Tasks.Length > 0 || s.Logs.Length > 0)
+            .Select(s => (State: s, Tasks: s.GetTasksSnapshot(), Logs: s.GetSharedLogsSnapshot(),
+                Roles: s.RoleLogs.Keys.Order().Select(r => (Role: r, Lines: s.GetRoleLog(r).GetLatest(LogLines))).ToArray()))
+            .Where(s => s.Tasks.Length > 0 || s.Logs.Length > 0 || s.Roles.Length > 0)
             .ToList();
 
         var signature = new StringBuilder();
-        foreach (var (state, tasks, logs) in states)
+        foreach (var (state, tasks, logs, roles) in states)
         {
             signature.Append(state.GameId).Append('|').Append(state.GameUserId).Append('|').Append(logs.Length);
             foreach (var t in tasks)
                 signature.Append('|').Append(t.Name).Append(t.Status).Append((int)t.Progress);
+            // A full role log keeps its count, so its newest line marks a change too.
+            foreach (var (role, lines) in roles)
+                signature.Append('|').Append(role).Append(lines.Count).Append(lines.LastOrDefault());
             signature.Append(';');
         }
         if (!force && signature.ToString() == _lastSignature) return;
@@ -53,11 +58,11 @@ public sealed partial class LaunchPage : Page
 
         StatesPanel.Children.Clear();
         EmptyState.Visibility = states.Count == 0 ? Visibility.Visible : Visibility.Collapsed;
-        foreach (var (state, tasks, logs) in states)
-            StatesPanel.Children.Add(BuildCard(state, tasks, logs));
+        foreach (var (state, tasks, logs, roles) in states)
+            StatesPanel.Children.Add(BuildCard(state, tasks, logs, roles));
     }
 
-    private static Border BuildCard(LaunchStateService state, LaunchTask[] tasks, string[] logs)
+    private static Border BuildCard(LaunchStateService state, LaunchTask[] tasks, string[] logs, (string Role, IReadOnlyList<string> Lines)[] roles)
     {
         var res = Application.Current.Resources;
         var panel = new StackPanel { Spacing = 8 };
@@ -103,16 +108,11 @@ public sealed partial class LaunchPage : Page
         }
 
         if (logs.Length > 0)
+            AddLog(logs.TakeLast(LogLines));
+        foreach (var (role, lines) in roles)
         {
-            panel.Children.Add(new TextBlock
-            {
-                Text = string.Join(Environment.NewLine, logs.TakeLast(LogLines)),
-                FontFamily = new FontFamily("Consolas"),
-                FontSize = 12,
-                TextWrapping = TextWrapping.Wrap,
-                IsTextSelectionEnabled = true,
-                Foreground = (Brush)res["TextFillColorSecondaryBrush"]
-            });
+            panel.Children.Add(new TextBlock { Text = $"角色 {role}", Style = (Style)res["BodyStrongTextBlockStyle"] });
+            AddLog(lines);
         }
 
         return new Border
@@ -124,5 +124,15 @@ public sealed partial class LaunchPage : Page
             Background = (Brush)res["CardBackgroundFillColorDefaultBrush"],
             BorderBrush = (Brush)res["CardStrokeColorDefaultBrush"]
         };
+
+        void AddLog(IEnumerable<string> lines) => panel.Children.Add(new TextBlock
+        {
+            Text = string.Join(Environment.NewLine, lines),
+            FontFamily = new FontFamily("Consolas"),
+            FontSize = 12,
+            TextWrapping = TextWrapping.Wrap,
+            IsTextSelectionEnabled = true,
+            Foreground = (Brush)res["TextFillColorSecondaryBrush"]
+        });
     }
 }

@@ -1,6 +1,6 @@
 /*
- * The hub of one role on one server, opened by the role page's enter button: shows the role,
- * launches it through RoleLauncher with the game, its client download and its server addresses
+ * The hub of one role on one server, opened by the role page's enter button: shows the role and
+ * the saved launch mode (saved into the state's LaunchCfg when changed), launches it through RoleLauncher with the game, its client download and its server addresses
  * from the default account's GameAPI (progress in the bar below), and leads to the role's mods,
  * plugins and launch settings, each page getting the server, the role and the default account's
  * manager.
@@ -46,6 +46,29 @@ public sealed partial class ServerRoleDetailPage : Page
         try { _manager = await ThridManager.GetDefaultInstanceAsync(); } catch { }
         if (_manager == null)
             ShowInfo("请先登录并设置默认游戏账号", InfoBarSeverity.Warning);
+        else
+            LaunchModeCombo.SelectedIndex = (int)(State().Config.LaunchCfg ?? LaunchConfig.Default).Mode;
+    }
+
+    // The same three keys as ServerLaunchSettingsPage, so both pages reach the same state.
+    private LaunchStateService State() =>
+        LaunchStateFactory.Get(QuariroClient.Auth.User?.Id.ToString() ?? "0", _manager!.GameAccount?.EntityID ?? "", _server!.GameId);
+
+    /// <summary>
+    /// Saves the chosen mode (the items follow LaunchMode's order) as ServerLaunchSettingsPage saves
+    /// the memory: into a LaunchConfig of the state's own, never into the shared LaunchConfig.Default.
+    /// </summary>
+    private void LaunchMode_SelectionChanged(object sender, SelectionChangedEventArgs e)
+    {
+        if (_server == null || _manager == null || LaunchModeCombo.SelectedIndex < 0) return;
+        var state = State();
+        var mode = (LaunchMode)LaunchModeCombo.SelectedIndex;
+        var launchCfg = state.Config.LaunchCfg;
+        if (launchCfg?.Mode == mode) return;
+        if (launchCfg is null || ReferenceEquals(launchCfg, LaunchConfig.Default))
+            launchCfg = new LaunchConfig();
+        launchCfg.Mode = mode;
+        state.Config.LaunchCfg = launchCfg;
     }
 
     private async void Launch_Click(object sender, RoutedEventArgs e)
@@ -73,13 +96,8 @@ public sealed partial class ServerRoleDetailPage : Page
                 ?? throw new InvalidOperationException("未取得客户端下载信息");
             var addresses = await _manager.GameAPI.GetServerAddressesAsync(gameId);
             if (addresses.Count == 0) throw new InvalidOperationException("未取得服务器地址");
-            var userId = QuariroClient.Auth.User?.Id.ToString() ?? "0";
-            var state = LaunchStateFactory.Get(userId, _manager.GameAccount?.EntityID ?? "", gameId);
-            var result = await RoleLauncher.LaunchAsync(state, _roleName, game, [download], addresses, progress);
+            var result = await RoleLauncher.LaunchAsync(State(), _roleName, game, [download], addresses, progress);
             if (!result.Success) throw new InvalidOperationException(result.ErrorMessage);
-            // A proxy-only launch reports no final step of its own.
-            LaunchProgress.IsIndeterminate = false;
-            LaunchProgress.Value = 100;
             LogPage.Info($"已启动角色 {_roleName}（{_server.Name}）");
             ShowInfo($"角色 {_roleName} 已启动", InfoBarSeverity.Success);
         }

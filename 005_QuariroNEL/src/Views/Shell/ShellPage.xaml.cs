@@ -47,6 +47,7 @@ public sealed partial class ShellPage : Page
     private void Logout_Click(object sender, RoutedEventArgs e)
     {
         AuthManager.AnkhCache.AutoLogin = false;
+        QuariroClient.Auth.Logout();
         LogPage.Info("已退出登录");
         App.MainWindow?.NavigateToLogin();
     }
