@@ -1,6 +1,7 @@
 using System.Collections.Concurrent;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 
 namespace Quariro.Game.Proxy;
 
@@ -8,7 +9,8 @@ namespace Quariro.Game.Proxy;
 /// The local game proxy of one role: listens on ProxyServerIP:ProxyServerPort and relays each game
 /// client connection byte for byte to ServerIP:ServerPort. When that connect fails it tries the
 /// next entries of SourceServerAddresses after CurrentSourceAddressIndex (wrapping), and the one
-/// that answers becomes the current server.
+/// that answers becomes the current server. With SocksHost set, every such connect goes through
+/// that SOCKS5 server (CONNECT, RFC 1928; username/password, RFC 1929, when SocksUser is set).
 /// </summary>
 public sealed class CSProxyServer : IDisposable
 {
@@ -32,6 +34,16 @@ public sealed class CSProxyServer : IDisposable
     public List<(string, ushort)> SourceServerAddresses { get; set; } = [];
 
     public int CurrentSourceAddressIndex { get; set; }
+
+    /// <summary>SOCKS5 server the game server is reached through; null or empty connects directly.</summary>
+    public string? SocksHost { get; set; }
+
+    public int SocksPort { get; set; }
+
+    /// <summary>With a user, username/password authentication; otherwise none.</summary>
+    public string? SocksUser { get; set; }
+
+    public string? SocksPass { get; set; }
 
     public bool Running { get; private set; }
 
@@ -154,19 +166,69 @@ public sealed class CSProxyServer : IDisposable
         return null;
     }
 
-    private static async Task<Socket?> TryConnectAsync(string host, int port)
+    private async Task<Socket?> TryConnectAsync(string host, int port)
     {
         var socket = new Socket(SocketType.Stream, ProtocolType.Tcp);
         try
         {
-            await socket.ConnectAsync(host, port);
-            return socket;
+            if (string.IsNullOrEmpty(SocksHost))
+            {
+                await socket.ConnectAsync(host, port);
+                return socket;
+            }
+            await socket.ConnectAsync(SocksHost, SocksPort);
+            if (await SocksConnectAsync(socket, host, port))
+                return socket;
         }
         catch
         {
-            socket.Dispose();
-            return null;
         }
+        socket.Dispose();
+        return null;
+    }
+
+    /// <summary>
+    /// Asks the SOCKS5 server on the connected socket to CONNECT to host:port; true when it grants it.
+    /// </summary>
+    private async Task<bool> SocksConnectAsync(Socket socket, string host, int port)
+    {
+        byte method = string.IsNullOrEmpty(SocksUser) ? (byte)0 : (byte)2;
+        await socket.SendAsync(new byte[] { 5, 1, method });
+        if ((await ReadAsync(socket, 2))[1] != method)
+            return false;
+        if (method == 2)
+        {
+            var user = Encoding.UTF8.GetBytes(SocksUser!);
+            var pass = Encoding.UTF8.GetBytes(SocksPass ?? "");
+            await socket.SendAsync((byte[])[1, (byte)user.Length, .. user, (byte)pass.Length, .. pass]);
+            if ((await ReadAsync(socket, 2))[1] != 0)
+                return false;
+        }
+        var name = Encoding.ASCII.GetBytes(host);
+        byte[] address = IPAddress.TryParse(host, out var ip)
+            ? [(byte)(ip.AddressFamily == AddressFamily.InterNetwork ? 1 : 4), .. ip.GetAddressBytes()]
+            : [3, (byte)name.Length, .. name];
+        await socket.SendAsync((byte[])[5, 1, 0, .. address, (byte)(port >> 8), (byte)port]);
+        var reply = await ReadAsync(socket, 4);
+        if (reply[1] != 0)
+            return false;
+        // The bound address (IPv4, IPv6 or a name after its length byte) and port are not needed.
+        var length = reply[3] switch { 1 => 4, 4 => 16, 3 => (await ReadAsync(socket, 1))[0], _ => -1 };
+        if (length < 0)
+            return false;
+        await ReadAsync(socket, length + 2);
+        return true;
+    }
+
+    private static async Task<byte[]> ReadAsync(Socket socket, int count)
+    {
+        var buffer = new byte[count];
+        for (int read = 0, n; read < count; read += n)
+        {
+            if ((n = await socket.ReceiveAsync(buffer.AsMemory(read))) == 0)
+                throw new SocketException((int)SocketError.ConnectionReset);
+        }
+        return buffer;
     }
 
     /// <summary>

@@ -1,7 +1,8 @@
 /*
  * Launches one role of a game as the role's LaunchConfig.Mode says. The proxy modes start a
  * CSProxyServer on loopback for the game's server addresses (or the role's debug servers) and put
- * it into the state's ProxyServers. The client modes download the game's client patch with
+ * it into the state's ProxyServers; with the role's SOCKS5 settings enabled, the proxy reaches the
+ * server through that SOCKS5 server. The client modes download the game's client patch with
  * DefaultPatchDownloader, install it with ClientPatchInstaller (both followed in the state's
  * Tasks), then start the game client with Java from the runtime folder, pointed at the proxy or
  * straight at the server, and register it with SetClientProcess. When the game exits, the
@@ -41,11 +42,18 @@ public static class RoleLauncher
             {
                 // A proxy left from an earlier launch of the role is replaced.
                 await state.StopProxyServerAsync(roleName);
+                var socks = state.GetSocksConfig(roleName);
                 proxy = new CSProxyServer
                 {
                     ProxyServerIP = "127.0.0.1",
                     PlayerName = roleName,
+                    SocksHost = socks.Enabled ? socks.SocksHost : null,
+                    SocksPort = socks.SocksPort,
+                    SocksUser = socks.SocksUser,
+                    SocksPass = socks.SocksPass,
                 };
+                if (socks.Enabled)
+                    Log($"经 SOCKS5 代理 {socks.SocksHost}:{socks.SocksPort}");
                 state.ProxyServers[roleName] = proxy;
                 state.UpdateProxyServerDebugConfig(roleName, state.GetProxyDebugConfig(roleName), serverIP, serverPort, serverAddresses);
                 proxy.Start();

@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 using Quariro.Common.Util;
 using Quariro.Game.Proxy;
+using Quariro.Stubs;
 using Quariro.Thrid.Game;
 using Quariro.Thrid.State;
 using WebSrv.Entities;
@@ -84,6 +85,37 @@ public sealed class RoleLaunchTests : IDisposable
         using var client = new TcpClient();
         await client.ConnectAsync(proxy.ProxyServerIP, proxy.ProxyServerPort);
         await AssertServerJoined();
+        await state.StopProxyServerAsync();
+    }
+
+    [Fact]
+    public async Task ProxyOnly_reaches_the_server_through_the_role_SOCKS5_server_and_not_with_a_wrong_password()
+    {
+        await using var stubs = await StubServer.StartAsync("--Socks:User=u", "--Socks:Password=p");
+        var state = State(LaunchMode.ProxyOnly);
+        async Task<TcpClient> ConnectThroughProxy(string password)
+        {
+            state.SaveSocksConfig("Alice", new LaunchSocksConfig { Enabled = true, SocksHost = "127.0.0.1", SocksPort = stubs.SocksPort, SocksUser = "u", SocksPass = password });
+            var proxy = (CSProxyServer)(await Launch(state)).ProxyInstance!;
+            var client = new TcpClient();
+            await client.ConnectAsync(proxy.ProxyServerIP, proxy.ProxyServerPort);
+            return client;
+        }
+
+        using var client = await ConnectThroughProxy("p");
+        using var server = await _gameServer.AcceptTcpClientAsync().WaitAsync(TimeSpan.FromSeconds(20));
+        var bytes = new byte[2];
+        await client.GetStream().WriteAsync("hi"u8.ToArray());
+        await server.GetStream().ReadExactlyAsync(bytes);
+        await server.GetStream().WriteAsync(bytes);
+        await client.GetStream().ReadExactlyAsync(bytes);
+        Assert.Equal("hi"u8.ToArray(), bytes);
+        Assert.Contains(state.GetRoleLog("Alice").GetLatest(200), l => l.Contains($"经 SOCKS5 代理 127.0.0.1:{stubs.SocksPort}"));
+
+        // The stand-in refuses the password: the proxy closes the connection, the server sees none.
+        using var refused = await ConnectThroughProxy("wrong");
+        Assert.Equal(0, await refused.GetStream().ReadAsync(bytes).AsTask().WaitAsync(TimeSpan.FromSeconds(20)));
+        Assert.False(_gameServer.Pending());
         await state.StopProxyServerAsync();
     }
 
