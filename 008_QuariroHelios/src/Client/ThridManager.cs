@@ -85,7 +85,7 @@ public sealed class ThridManager
         => new(account, (await SignInAsync(account.SauthJson ?? string.Empty)).Core);
 
     /// <summary>Signs a sauth text in on the web API (settings.json's ServerConfig).</summary>
-    public static async Task<(IWebSrvCore Core, AuthenticationEntity Entity)> SignInAsync(string sauth)
+    private static async Task<(IWebSrvCore Core, AuthenticationEntity Entity)> SignInAsync(string sauth)
     {
         var core = new WebSrvCore(HeliosSettings.Current.ServerConfig);
         IAuthenticationService auth = new AuthenticationService(core);
