@@ -894,7 +894,10 @@ public sealed partial class LoginPage : Page
         {
             try
             {
-                BgImage.Source = new Microsoft.UI.Xaml.Media.Imaging.BitmapImage(new Uri("ms-appx:///Assets/LoginBackground.png"));
+                // A failed download keeps the cached random image; only without one does the
+                // bundled default show.
+                if (!LoadCachedRandomBackground())
+                    BgImage.Source = new Microsoft.UI.Xaml.Media.Imaging.BitmapImage(new Uri("ms-appx:///Assets/LoginBackground.png"));
             }
             catch { }
 

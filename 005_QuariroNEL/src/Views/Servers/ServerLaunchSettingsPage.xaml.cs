@@ -42,6 +42,11 @@ public sealed partial class ServerLaunchSettingsPage : Page
     /// same order. Entry 0 is the automatic choice, whose value is null.
     /// </summary>
     private readonly List<ProtocolVersionItem> _protocolItems = new();
+    /// <summary>
+    /// Set only when LoadSettings has read the saved state, so a failed read never lets
+    /// SaveSettings write the controls' defaults over the real settings.
+    /// </summary>
+    private bool _settingsLoaded;
 
     public ServerLaunchSettingsPage()
     {
@@ -97,6 +102,7 @@ public sealed partial class ServerLaunchSettingsPage : Page
 
     private void LoadSettings()
     {
+        _settingsLoaded = false;
         if (_server == null || _manager == null) return;
 
         try
@@ -133,13 +139,14 @@ public sealed partial class ServerLaunchSettingsPage : Page
                 var idx = _protocolItems.FindIndex(p => p.Value == savedPv);
                 ProtocolVersionCombo.SelectedIndex = idx >= 0 ? idx : 0;
             }
+            _settingsLoaded = true;
         }
-        catch { }
+        catch (Exception ex) { LogPage.Error($"读取启动设置失败: {ex.Message}"); }
     }
 
     private void SaveSettings()
     {
-        if (_server == null || _manager == null) return;
+        if (_server == null || _manager == null || !_settingsLoaded) return;
 
         try
         {
@@ -147,27 +154,24 @@ public sealed partial class ServerLaunchSettingsPage : Page
             var accountId = _manager.GameAccount?.EntityID ?? "";
             var state = LaunchStateFactory.Get(userId, accountId, _server.GameId);
 
-            // Creates a LaunchConfig when none is stored and assigns it back, so the memory value
-            // always has a place to be stored. With nothing stored the getter returns the shared
-            // LaunchConfig.Default, which must not be changed for every other server.
-            var launchCfg = state.Config.LaunchCfg;
-            if (launchCfg is null || ReferenceEquals(launchCfg, LaunchConfig.Default))
-                launchCfg = new LaunchConfig();
+            // Assigns the LaunchConfig back, so the memory value is stored; with nothing stored the
+            // getter gives a new one.
+            var launchCfg = state.Config.LaunchCfg ?? new LaunchConfig();
             // The cast drops any fraction of the slider value. For example, 4096.0 becomes 4096.
             launchCfg.MemoryMB = (int)MemorySlider.Value;
             state.Config.LaunchCfg = launchCfg;
 
             if (!string.IsNullOrWhiteSpace(_roleName))
             {
-                // Host, user and password are trimmed and null text becomes "". The version is
-                // always 5.
+                // Host and user are trimmed, the password is kept as typed, and null text becomes
+                // "". The version is always 5.
                 state.SaveSocksConfig(_roleName, new LaunchSocksConfig
                 {
                     Enabled = Socks5Toggle.IsOn,
                     SocksHost = Socks5HostBox.Text?.Trim() ?? "",
                     SocksPort = double.IsNaN(Socks5PortBox.Value) ? 0 : (int)Socks5PortBox.Value,
                     SocksUser = Socks5UserBox.Text?.Trim() ?? "",
-                    SocksPass = Socks5PassBox.Password?.Trim() ?? "",
+                    SocksPass = Socks5PassBox.Password ?? "",
                     Version = 5,
                 });
 
@@ -183,7 +187,7 @@ public sealed partial class ServerLaunchSettingsPage : Page
                 });
             }
         }
-        catch { }
+        catch (Exception ex) { LogPage.Error($"保存启动设置失败: {ex.Message}"); }
     }
 
     private void Socks5Toggle_Toggled(object sender, RoutedEventArgs e)

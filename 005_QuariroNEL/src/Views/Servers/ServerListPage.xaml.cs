@@ -52,6 +52,11 @@ namespace Quariro.NEL.Views.Servers
         /// already has results.
         /// </summary>
         private bool _initialized = false;
+        /// <summary>
+        /// Counts started loads; a load whose number is no longer the latest drops its results, so
+        /// overlapping loads (a mode switch or an account change during a fetch) never mix lists.
+        /// </summary>
+        private int _loadGeneration;
 
         /// <summary>可见的服务器列表（UI 绑定用）</summary>
         public ObservableCollection<ServerItem> Servers { get; } = new();
@@ -67,15 +72,20 @@ namespace Quariro.NEL.Views.Servers
         {
             InitializeComponent();
             ServersList.ItemsSource = Servers;
-            // The handler is removed on Unloaded so the global state object stops calling this
-            // page once it leaves the tree.
-            App.State.DefaultAccountChanged += OnDefaultAccountChanged;
+            // The handler is attached on every Loaded and removed on Unloaded, so the global state
+            // object calls this page only while it is in the tree, also after a return to it.
+            this.Loaded += (_, _) => App.State.DefaultAccountChanged += OnDefaultAccountChanged;
             this.Unloaded += (_, _) => App.State.DefaultAccountChanged -= OnDefaultAccountChanged;
         }
 
         protected override async void OnNavigatedTo(Microsoft.UI.Xaml.Navigation.NavigationEventArgs e)
         {
             base.OnNavigatedTo(e);
+
+            // A default account changed while the page was away (its handler detached) drops the
+            // old account's manager, so the list below is loaded again for the new one.
+            if (_manager != null && _manager.GameAccount.EntityID != App.State.DefaultAccountEntityId)
+                _manager = null;
 
             // 已有缓存列表且 manager 可用时不做重复加载
             if (_initialized && _manager != null && Servers.Count > 0)
@@ -121,6 +131,7 @@ namespace Quariro.NEL.Views.Servers
         /// </summary>
         private async void OnDefaultAccountChanged()
         {
+            _loadGeneration++;
             _manager = null;
             _initialized = false;
             _currentPage = 0;
@@ -225,21 +236,24 @@ namespace Quariro.NEL.Views.Servers
         /// </summary>
         private async Task RefreshServersAsync()
         {
+            var load = ++_loadGeneration;
             ShowLoading(true);
             try
             {
                 if (_isRentalMode)
-                    await LoadRentalServersAsync();
+                    await LoadRentalServersAsync(load);
                 else
-                    await LoadOfficialServersAsync();
+                    await LoadOfficialServersAsync(load);
             }
             catch
             {
+                if (load != _loadGeneration) return;
                 ShowLoading(false);
                 ShowEmptyState("加载服务器列表失败");
                 return;
             }
 
+            if (load != _loadGeneration) return;
             ShowLoading(false);
             ApplySearchAndPaging();
         }
@@ -253,11 +267,12 @@ namespace Quariro.NEL.Views.Servers
                 EmptyState.Visibility = Visibility.Collapsed;
         }
 
-        private async Task LoadOfficialServersAsync()
+        private async Task LoadOfficialServersAsync(int load)
         {
             // The official list comes from one call. _allServers is cleared only after that call
             // succeeds, so a failed call leaves the previous items in place.
             var games = await _manager!.GameAPI.GetNetGameListAsync();
+            if (load != _loadGeneration) return;
             _allServers.Clear();
             foreach (var game in games)
             {
@@ -283,7 +298,7 @@ namespace Quariro.NEL.Views.Servers
             }
         }
 
-        private async Task LoadRentalServersAsync()
+        private async Task LoadRentalServersAsync(int load)
         {
             _allServers.Clear();
             int offset = 0;
@@ -294,6 +309,7 @@ namespace Quariro.NEL.Views.Servers
                 // batch of 50 is shorter than 100, so the loop stops. With exactly 200 servers,
                 // the third request returns none and the check at the top of the loop stops it.
                 var games = await _manager!.GameAPI.GetRentalGameListAsync(offset, "", RentalFetchBatchSize);
+                if (load != _loadGeneration) return;
                 if (games.Count == 0)
                     break;
 

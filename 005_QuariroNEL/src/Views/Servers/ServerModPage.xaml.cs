@@ -337,6 +337,9 @@ public sealed partial class ServerModPage : Page
         if (sender is not ToggleSwitch toggle) return;
         if (toggle.Tag is not ModInfo mod) return;
 
+        // The switch is disabled until its rename ends, so a second flip never renames from a path
+        // the first one is still moving.
+        toggle.IsEnabled = false;
         try
         {
             // The new state is read from the switch: off appends .disabled, and on removes the
@@ -362,12 +365,15 @@ public sealed partial class ServerModPage : Page
             toggle.Toggled += ModToggle_Toggled;
             LogPage.Error($"切换模组失败: {ex.Message}", "");
         }
+        finally { toggle.IsEnabled = true; }
     }
 
     private void OpenModFolder_Click(object sender, RoutedEventArgs e)
     {
-        // The folder is created first so the shell always has a target; shell execution opens it
-        // with the system's default handler, and any launch error is ignored.
+        // Without a server there is no folder. The folder is created first so the shell always has
+        // a target; shell execution opens it with the system's default handler, and any launch
+        // error is ignored.
+        if (_modsPath.Length == 0) return;
         if (!Directory.Exists(_modsPath))
             Directory.CreateDirectory(_modsPath);
         try

@@ -56,17 +56,15 @@ public sealed partial class ServerRoleDetailPage : Page
 
     /// <summary>
     /// Saves the chosen mode (the items follow LaunchMode's order) as ServerLaunchSettingsPage saves
-    /// the memory: into a LaunchConfig of the state's own, never into the shared LaunchConfig.Default.
+    /// the memory: into the state's LaunchConfig, assigned back.
     /// </summary>
     private void LaunchMode_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
         if (_server == null || _manager == null || LaunchModeCombo.SelectedIndex < 0) return;
         var state = State();
         var mode = (LaunchMode)LaunchModeCombo.SelectedIndex;
-        var launchCfg = state.Config.LaunchCfg;
-        if (launchCfg?.Mode == mode) return;
-        if (launchCfg is null || ReferenceEquals(launchCfg, LaunchConfig.Default))
-            launchCfg = new LaunchConfig();
+        var launchCfg = state.Config.LaunchCfg ?? new LaunchConfig();
+        if (launchCfg.Mode == mode) return;
         launchCfg.Mode = mode;
         state.Config.LaunchCfg = launchCfg;
     }

@@ -94,9 +94,9 @@ public sealed partial class ServerRolePage : Page
     {
         if (_server == null || _manager == null) { ShowInfo("请先登录并设置默认游戏账号", InfoBarSeverity.Warning); return; }
         var selected = await ShowRoleSelectionDialogAsync();
-        // A cancelled dialog returns null, which leaves the current selection unchanged.
-        if (string.IsNullOrWhiteSpace(selected)) return;
-        _selectedRoleName = selected;
+        // A cancelled dialog returns null and keeps the current selection, which a role created
+        // in the dialog has already replaced; the card is redrawn either way.
+        if (!string.IsNullOrWhiteSpace(selected)) _selectedRoleName = selected;
         UpdateRoleDisplay();
     }
 
@@ -115,12 +115,13 @@ public sealed partial class ServerRolePage : Page
     /// Does nothing without a server and manager, so in that case the refresh time is not updated
     /// either. Selection rule with an ordinal, case-sensitive match: with roles [Alice, Bob], a
     /// selection of "Bob" is kept. A selection of "alice" or "Carol" becomes "Alice". An empty list
-    /// makes it null.
+    /// makes it null. A failed fetch is shown in the info bar and keeps the cached roles.
     /// </summary>
     private async Task RefreshRolesAsync()
     {
         if (_server == null || _manager == null) return;
-        _roles = await FetchRolesAsync();
+        try { _roles = await FetchRolesAsync(); }
+        catch (Exception ex) { ShowInfo($"获取角色列表失败：{ToFriendlyMessage(ex.Message, "网络错误")}", InfoBarSeverity.Error); return; }
         _lastRefreshTime = DateTime.Now;
         if (string.IsNullOrWhiteSpace(_selectedRoleName))
             _selectedRoleName = _roles.FirstOrDefault()?.Name;

@@ -2,8 +2,8 @@
  * Hosts the nested frame of the servers section and keeps it on the server list whenever the
  * default account differs from the one last shown. The constructor subscribes to the app state's
  * account-change event, and navigating into the page compares the stored account id with the
- * current one. Both paths record the id, clear the frame's back stack and navigate the frame to
- * the list page, so a stale server page for another account is never left showing.
+ * current one. Both paths record the id, navigate the frame to the list page and clear the
+ * frame's back stack, so a stale server page for another account is never left showing.
  */
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -46,10 +46,10 @@ namespace Quariro.NEL.Views.Servers
 
         public void ResetToRoot()
         {
-            // Clearing the back stack first stops Back from returning to pages opened under the
-            // previous account.
-            ServersFrame.BackStack.Clear();
+            // The back stack is cleared after navigating, since Navigate pushes the page it leaves;
+            // so Back never returns to pages opened under the previous account.
             ServersFrame.Navigate(typeof(ServerListPage), null, new EntranceNavigationTransitionInfo());
+            ServersFrame.BackStack.Clear();
         }
 
         private void OnDefaultAccountChanged()

@@ -150,11 +150,6 @@ public sealed partial class MainWindow : Window
     private void SetupMinimumSize()
     {
         var hWnd = WinRT.Interop.WindowNative.GetWindowHandle(this);
-        
-        var dpi = GetDpiForWindow(hWnd);
-        // The scale is captured once here and reused by every later callback, e.g. 144 DPI gives
-        // 1.5 and a minimum of 1350×900 pixels.
-        var scale = (double)dpi / 96.0;
 
         int value = 1;
         // Passes a 4-byte int, matching the size argument.
@@ -170,6 +165,9 @@ public sealed partial class MainWindow : Window
                         // overwritten before it is copied back. Returning 0 reports the message as
                         // handled, so DefSubclassProc does not run for it.
                         var minMax = (MINMAXINFO)Marshal.PtrToStructure(lParam, typeof(MINMAXINFO))!;
+                        // The scale is read on every call, so it follows the window to a monitor
+                        // with another DPI, e.g. 144 DPI gives 1.5 and a minimum of 1350×900 pixels.
+                        var scale = (double)GetDpiForWindow(hwnd) / 96.0;
                         minMax.ptMinTrackSize.x = (int)(MinWidth * scale);
                         minMax.ptMinTrackSize.y = (int)(MinHeight * scale);
                         Marshal.StructureToPtr(minMax, lParam, false);
