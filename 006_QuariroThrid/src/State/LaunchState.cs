@@ -200,10 +200,10 @@ public class LaunchCache : ConfigSection
     public Dictionary<string, LaunchProxyDebugConfig> ProxyDebugCfg { get => Prop(() => ProxyDebugCfg, new Dictionary<string, LaunchProxyDebugConfig>()); set => Prop(value, () => ProxyDebugCfg); }
     public Dictionary<string, LaunchProxyProtocolConfig> ProxyProtocolCfg { get => Prop(() => ProxyProtocolCfg, new Dictionary<string, LaunchProxyProtocolConfig>()); set => Prop(value, () => ProxyProtocolCfg); }
     /// <summary>
-    /// When nothing is stored, the getter returns the shared static LaunchConfig.Default instance
-    /// rather than a new object.
+    /// When nothing is stored, the getter returns a new LaunchConfig, so changing it never changes
+    /// the shared LaunchConfig.Default or another game user's default.
     /// </summary>
-    public LaunchConfig LaunchCfg { get => Prop(() => LaunchCfg, LaunchConfig.Default); set => Prop(value, () => LaunchCfg); }
+    public LaunchConfig LaunchCfg { get => Prop(() => LaunchCfg, new LaunchConfig()); set => Prop(value, () => LaunchCfg); }
 }
 
 public class LaunchProxyPluginConfig

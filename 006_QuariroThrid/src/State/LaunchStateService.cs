@@ -813,9 +813,9 @@ public sealed class LaunchStateService
     {
         lock (_lock)
         {
-            // Unlike the list handler, this takes the first row in the group whose Name contains
-            // the descriptor id. With no row yet, the completion changes nothing.
-            var existing = _tasks.FirstOrDefault(t => t.CorrelationId == cid && t.Name.Contains(e.Descriptor.Id));
+            // Like the list handler, this takes the row in the group named by the descriptor id.
+            // With no row yet, the completion changes nothing.
+            var existing = _tasks.FirstOrDefault(t => t.CorrelationId == cid && t.Name == e.Descriptor.Id);
             if (existing is not null)
             {
                 existing.Progress = e.Success ? 100 : 0;

@@ -51,6 +51,10 @@ namespace Quariro.Thrid.State
         public ConcurrentDictionary<string, LogRingBuffer> RoleLogs { get; } =
             new(StringComparer.Ordinal);
 
+        // The handlers Subscribe attached, so Unsubscribe detaches those same delegates.
+        private readonly ConcurrentDictionary<IPatchDownloader, (EventHandler<DownloadListChangedEventArgs> Changed, EventHandler<TaskCompletedEventArgs> Completed)> _downloaderHandlers = new();
+        private readonly ConcurrentDictionary<IPatchInstaller, (EventHandler<InstallProgressChangedEventArgs> Changed, EventHandler<TaskCompletedEventArgs> Completed)> _installerHandlers = new();
+
         //---------------------------------------------------------
         // 只读任务集合供 UI 绑定
         //---------------------------------------------------------
@@ -413,30 +417,39 @@ namespace Quariro.Thrid.State
             // several calls groups their tasks, and omitting it starts a new group.
             var cid = correlationId ?? Guid.NewGuid();
 
+            // Handlers from an earlier Subscribe of the same object are detached first.
+            Unsubscribe(downloader, installer);
+
             if (downloader != null)
             {
-                downloader.DownloadListChanged += (s, e) => OnDownloadListChanged(s, e, cid);
-                downloader.Completed += (s, e) => OnDownloadCompleted(s, e, cid);
+                EventHandler<DownloadListChangedEventArgs> changed = (s, e) => OnDownloadListChanged(s, e, cid);
+                EventHandler<TaskCompletedEventArgs> completed = (s, e) => OnDownloadCompleted(s, e, cid);
+                downloader.DownloadListChanged += changed;
+                downloader.Completed += completed;
+                _downloaderHandlers[downloader] = (changed, completed);
             }
 
             if (installer != null)
             {
-                installer.ProgressChanged += (s, e) => OnInstallProgressChanged(s, e, cid);
-                installer.Completed += (s, e) => OnInstallCompleted(s, e, cid);
+                EventHandler<InstallProgressChangedEventArgs> changed = (s, e) => OnInstallProgressChanged(s, e, cid);
+                EventHandler<TaskCompletedEventArgs> completed = (s, e) => OnInstallCompleted(s, e, cid);
+                installer.ProgressChanged += changed;
+                installer.Completed += completed;
+                _installerHandlers[installer] = (changed, completed);
             }
         }
 
         public void Unsubscribe(IPatchDownloader? downloader = null, IPatchInstaller? installer = null)
         {
-            if (downloader != null)
+            if (downloader != null && _downloaderHandlers.TryRemove(downloader, out var d))
             {
-                downloader.DownloadListChanged -= (s, e) => OnDownloadListChanged(s, e, Guid.Empty);
-                downloader.Completed -= (s, e) => OnDownloadCompleted(s, e, Guid.Empty);
+                downloader.DownloadListChanged -= d.Changed;
+                downloader.Completed -= d.Completed;
             }
-            if (installer != null)
+            if (installer != null && _installerHandlers.TryRemove(installer, out var i))
             {
-                installer.ProgressChanged -= (s, e) => OnInstallProgressChanged(s, e, Guid.Empty);
-                installer.Completed -= (s, e) => OnInstallCompleted(s, e, Guid.Empty);
+                installer.ProgressChanged -= i.Changed;
+                installer.Completed -= i.Completed;
             }
         }
 
@@ -471,7 +484,7 @@ namespace Quariro.Thrid.State
         {
             lock (_lock)
             {
-                var task = _tasks.FirstOrDefault(t => t.CorrelationId == cid && t.Name.Contains(e.Descriptor.Id));
+                var task = _tasks.FirstOrDefault(t => t.CorrelationId == cid && t.Name == e.Descriptor.Id);
                 if (task != null)
                 {
                     // A failure resets progress to 0 and puts the error message in the status. A
@@ -691,9 +704,9 @@ namespace Quariro.Thrid.State
 
         public LaunchConfig LaunchCfg
         {
-            // The default is a shared static instance, so changing it before a value is stored
-            // also changes it for every other caller using the default.
-            get => Prop(() => LaunchCfg, LaunchConfig.Default);
+            // The default is a new instance, so changing it before a value is stored never changes
+            // the shared LaunchConfig.Default.
+            get => Prop(() => LaunchCfg, new LaunchConfig());
             set => Prop(value, () => LaunchCfg);
         }
     }

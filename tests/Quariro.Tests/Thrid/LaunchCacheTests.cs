@@ -41,6 +41,9 @@ public class LaunchCacheTests
         var second = new LaunchCache(userId, "acc2", "g1");
         Assert.Equal("", second.RentalPassword);
         Assert.Equal(2048, second.LaunchCfg.MemoryMB);
+        // Changing the unstored default of one game account leaves the others' defaults alone.
+        second.LaunchCfg.MemoryMB = 1024;
+        Assert.Equal(2048, new LaunchCache(userId, "acc3", "g1").LaunchCfg.MemoryMB);
 
         legacy.Set("RentalPassword", "changed");
         first.RentalPassword = "mine";

@@ -32,8 +32,11 @@ public class PatchDownloadTests
         Assert.Equal(body.Length, Assert.Single(downloader.List).TotalBytes);
 
         var again = new DefaultPatchDownloader();
+        var completed = 0;
+        again.Completed += (_, e) => completed += e.Success ? 1 : 0;
         await again.DownloadAsync(descriptor);
         Assert.Equal(1, server.Hits);
+        Assert.Equal(1, completed);
         Assert.Equal(DownloadStatus.Completed, Assert.Single(again.List).Status);
     }
 

@@ -14,7 +14,9 @@ public sealed class DefaultPatchDownloader : IPatchDownloader
     private readonly record struct ItemKey(string PatchId, string Local);
 
     private readonly ConcurrentDictionary<ItemKey, Lazy<DownloadItem>> _items = new();
-    private readonly ConcurrentDictionary<string, Task> _runningFileTasks =
+    // Lazy, so one path starts one download even when GetOrAdd runs its factory twice, and the
+    // download starts only once its entry is stored, where its finally can remove it.
+    private readonly ConcurrentDictionary<string, Lazy<Task>> _runningFileTasks =
         new(StringComparer.OrdinalIgnoreCase);
 
     public IReadOnlyList<DownloadItem> List =>
@@ -23,9 +25,15 @@ public sealed class DefaultPatchDownloader : IPatchDownloader
     public event EventHandler<DownloadListChangedEventArgs>? DownloadListChanged;
     public event EventHandler<TaskCompletedEventArgs>? Completed;
 
-    public Task DownloadAsync(PatchDescriptor descriptor)
+    public async Task DownloadAsync(PatchDescriptor descriptor)
     {
-        return Task.WhenAll(descriptor.Files.Select(f => DownloadFileAsync(descriptor, f)));
+        await Task.WhenAll(descriptor.Files.Select(f => DownloadFileAsync(descriptor, f)));
+        // 全部文件（含命中缓存的）完成后触发一次补丁级完成事件
+        if (!_items.Values.Any(v => v.Value.PatchId == descriptor.Id &&
+                                  v.Value.Status != DownloadStatus.Completed))
+        {
+            Completed?.Invoke(this, new TaskCompletedEventArgs(true,null,descriptor));
+        }
     }
 
     private async Task DownloadFileAsync(PatchDescriptor descriptor, FileMeta file)
@@ -63,13 +71,7 @@ public sealed class DefaultPatchDownloader : IPatchDownloader
         // ---------- 2. 真正下载 ----------
         FileHelper.SafeCreateDirForFile(file.CachePath);
 
-        await _runningFileTasks.GetOrAdd(file.CachePath, _ => StartDownloadAsync(item, file));
-        // 全部文件下载完毕后触发补丁级完成事件
-        if (!_items.Values.Any(v => v.Value.PatchId == descriptor.Id &&
-                                  v.Value.Status != DownloadStatus.Completed))
-        {
-            Completed?.Invoke(this, new TaskCompletedEventArgs(true,null,descriptor));
-        }
+        await _runningFileTasks.GetOrAdd(file.CachePath, _ => new Lazy<Task>(() => StartDownloadAsync(item, file))).Value;
     }
 
     private async Task StartDownloadAsync(DownloadItem item, FileMeta file)
