@@ -65,6 +65,8 @@ public sealed class IrcHubGrpcClient : IAsyncDisposable
                 DefaultVersionPolicy = HttpVersionPolicy.RequestVersionExact
             };
             grpcOptions.HttpClient = httpClient;
+            // The client built here is the channel's own, so disposing the channel disposes it.
+            grpcOptions.DisposeHttpClient = true;
             this.channel = GrpcChannel.ForAddress(options.Endpoint, grpcOptions);
         }
 
@@ -253,7 +255,8 @@ public sealed class IrcHubGrpcClient : IAsyncDisposable
 
     public ValueTask DisposeAsync()
     {
-        // Only the channel is disposed; a caller-supplied handler is not disposed here.
+        // Disposing the channel also disposes the HttpClient built for it; a caller-supplied
+        // handler is not disposed here.
         channel.Dispose();
         return ValueTask.CompletedTask;
     }

@@ -27,9 +27,10 @@ public sealed class GameAuthCache : ConfigSection
         }
         else
         {
+            // GetOrAdd hands every caller the one stored instance, even when two threads build
+            // one at the same time.
             GameAuthCache ins = new GameAuthCache(userId);
-            InsDict[userId] = ins;
-            return ins;
+            return InsDict.GetOrAdd(userId, ins);
         }
     }
 
