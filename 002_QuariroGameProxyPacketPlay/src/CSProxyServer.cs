@@ -11,7 +11,7 @@ namespace Quariro.Game.Proxy;
 /// next entries of SourceServerAddresses after CurrentSourceAddressIndex (wrapping), and the one
 /// that answers becomes the current server. With SocksHost set, every such connect goes through
 /// that SOCKS5 server (CONNECT, RFC 1928; username/password, RFC 1929, when SocksUser is set).
-/// It only relays bytes: with no game-protocol layer (not rebuilt here), a role's saved protocol
+/// It only relays bytes: with no game-protocol layer, a role's saved protocol
 /// version and disabled plugins change nothing.
 /// </summary>
 public sealed class CSProxyServer : IDisposable
