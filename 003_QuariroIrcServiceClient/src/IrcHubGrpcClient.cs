@@ -56,10 +56,10 @@ public sealed class IrcHubGrpcClient : IAsyncDisposable
         }
         else
         {
-            // Unencrypted HTTP/2 (H2C) must be allowed explicitly and the request version pinned to 2.0.
-            AppContext.SetSwitch("System.Net.Http.SocketsHttpHandler.Http2UnencryptedSupport", true);
+            // Unencrypted HTTP/2 (H2C) must be allowed explicitly (the default handler does so) and
+            // the request version pinned to 2.0.
             var socketsHandler = CreateDefaultSocketsHttpHandler();
-            var httpClient = new System.Net.Http.HttpClient(socketsHandler)
+            var httpClient = new HttpClient(socketsHandler)
             {
                 DefaultRequestVersion = new Version(2, 0),
                 DefaultVersionPolicy = HttpVersionPolicy.RequestVersionExact
@@ -123,7 +123,7 @@ public sealed class IrcHubGrpcClient : IAsyncDisposable
             cloned.Timestamp = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
         }
 
-            var (token, issuedAt) = Internal.IrcTokenUtility.IssueToken(options.TokenSecret, cloned.SenderUserId, timeProvider);
+        var (token, issuedAt) = Internal.IrcTokenUtility.IssueToken(options.TokenSecret, cloned.SenderUserId, timeProvider);
 
         var request = new PublishRequest
         {
@@ -140,9 +140,9 @@ public sealed class IrcHubGrpcClient : IAsyncDisposable
         // Asking for zero or fewer items still requests one, so the loop below always has a
         // positive limit to reach.
         var itemLimit = Math.Max(1, maxItems);
-            // Backlog, close and stats tokens are signed over the subscription id, while upsert,
-            // publish and stream tokens are signed over the user id.
-            var (token, issuedAt) = Internal.IrcTokenUtility.IssueToken(options.TokenSecret, subscriptionId, timeProvider);
+        // Backlog, close and stats tokens are signed over the subscription id, while upsert,
+        // publish and stream tokens are signed over the user id.
+        var (token, issuedAt) = Internal.IrcTokenUtility.IssueToken(options.TokenSecret, subscriptionId, timeProvider);
 
         var request = new GetBacklogRequest
         {
@@ -202,7 +202,7 @@ public sealed class IrcHubGrpcClient : IAsyncDisposable
 
     public async Task CloseSubscriptionAsync(string subscriptionId, CancellationToken ct)
     {
-            var (token, issuedAt) = Internal.IrcTokenUtility.IssueToken(options.TokenSecret, subscriptionId, timeProvider);
+        var (token, issuedAt) = Internal.IrcTokenUtility.IssueToken(options.TokenSecret, subscriptionId, timeProvider);
         var request = new CloseSubscriptionRequest
         {
             SubscriptionId = subscriptionId,
