@@ -67,9 +67,9 @@ public interface ILoginService
     /// <summary>
     /// 解析已登录的Sauth
     /// </summary>
-    /// <param name="username"></param>
+    /// <param name="account"></param>
     /// <returns></returns>
-    public SAuth ParseSauth(string username)
+    public SAuth ParseSauth(string account)
     {
         // Any failure falls through to null, so callers must test for null instead of catching an
         // exception.
@@ -78,30 +78,29 @@ public interface ILoginService
         {
             // A wrapper object keeps the session as a JSON string inside its "sauth_json"
             // property, so it is parsed twice: once for the wrapper, then for the string value.
-            if (username.Contains("\"sauth_json\":"))
+            if (account.Contains("\"sauth_json\":"))
             {
-                var accountJson = JsonSerializer.Deserialize<JsonElement>(username);
+                var accountJson = JsonSerializer.Deserialize<JsonElement>(account);
                 sauth = JsonSerializer.Deserialize<SAuth>(accountJson.GetProperty("sauth_json").GetString());
             }
             else
             {
-                sauth = JsonSerializer.Deserialize<SAuth>(username);
+                sauth = JsonSerializer.Deserialize<SAuth>(account);
             }
         }
-        catch (Exception e)
+        catch (Exception)
         {
             // Fallback for wrapped text that does not parse as strict JSON. The regex takes the
             // shortest run after "sauth_json":" up to the first "}"} sequence.
-            if (username.Contains("sauth_json"))
+            if (account.Contains("sauth_json"))
             {
-                var reg = new Regex("\\\"sauth_json\\\":\\\"(.*?)\\\"}\\\"}");
-                var ma = reg.Match(username);
+                var match = new Regex("\\\"sauth_json\\\":\\\"(.*?)\\\"}\\\"}").Match(account);
                 try
                 {
                     // The match stops before the closing quote and brace, so "} is appended to
                     // rebuild the object. An unmatched input gives an empty group, which fails to
                     // parse and is caught below.
-                    sauth = JsonSerializer.Deserialize<SAuth>($"{ma.Groups[1].Value}\"}}");
+                    sauth = JsonSerializer.Deserialize<SAuth>($"{match.Groups[1].Value}\"}}");
                 }
                 catch
                 {
