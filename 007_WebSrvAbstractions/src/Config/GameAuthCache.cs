@@ -29,8 +29,7 @@ public sealed class GameAuthCache : ConfigSection
         {
             // GetOrAdd hands every caller the one stored instance, even when two threads build
             // one at the same time.
-            GameAuthCache ins = new GameAuthCache(userId);
-            return InsDict.GetOrAdd(userId, ins);
+            return InsDict.GetOrAdd(userId, new GameAuthCache(userId));
         }
     }
 
@@ -106,20 +105,20 @@ public sealed class GameAuthCache : ConfigSection
 
     public void StarOrUnStarGame(string gameId)
     {
-       var sg = StarGames;
-       if (sg.ContainsKey(gameId))
+       var starGames = StarGames;
+       if (starGames.ContainsKey(gameId))
        {
-           sg.TryRemove(gameId, out var _);
+           starGames.TryRemove(gameId, out var _);
        }
        else
        {
            // The value is the local time of starring as text; only the key decides whether a game
            // is starred.
-           sg[gameId] = DateTime.Now.ToString();
+           starGames[gameId] = DateTime.Now.ToString();
        }
 
        // Reassigning hands the edited map back through the setter to the section's storage.
-       StarGames = sg;
+       StarGames = starGames;
     }
     
     public List<GameAccount> ListAccounts()
