@@ -7,7 +7,7 @@ using Common.Util;
 using Downloader;
 
 /// <summary>
-/// 仅下载（不写入游戏目录），适合 <see cref="Abstractions.IPatchApplier"/> 再解压拷贝
+/// 仅下载（不写入游戏目录），适合 <see cref="IPatchInstaller"/> 再解压拷贝
 /// </summary>
 public sealed class DefaultPatchDownloader : IPatchDownloader
 {
