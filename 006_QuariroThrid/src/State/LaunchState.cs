@@ -37,7 +37,7 @@ public class LaunchStateFactory
         {
             var key = (userId, gameUserID, gameID);
 
-            if (instances.TryGetValue(key, out var svc) == false || svc == null!)
+            if (instances.TryGetValue(key, out var svc) == false || svc == null)
             {
                 svc = new(userId, gameUserID, gameID);
                 instances[key] = svc;
