@@ -8,13 +8,8 @@
  * LogRingBuffer keeps a bounded window of log lines, newest last.
  */
 using System.Collections.Concurrent;
-using System.Threading.Channels;
-using Downloader;
 using Quariro.Common.Config;
 using Quariro.Common.Util;
-using Quariro.Thrid.Game;
-using Quariro.Thrid.Game.Config;
-using Timer = System.Timers.Timer;
 
 namespace Quariro.Thrid.State;
 

@@ -14,7 +14,6 @@ using System.Collections.Concurrent;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Diagnostics;
-using Process = System.Diagnostics.Process;
 
 namespace Quariro.Thrid.State;
 
