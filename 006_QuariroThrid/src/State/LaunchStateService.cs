@@ -324,7 +324,8 @@ public sealed class LaunchStateService
 
     /// <summary>
     /// Stops and disposes the exact proxy server currently owned by the role.
-    /// Returns false without disposing when the role registry has moved to another generation.
+    /// Returns false, the proxy still stopped and disposed, when the role registry has moved to
+    /// another generation.
     /// </summary>
     public async Task<bool> StopProxyServerAsync(
         string roleName,
