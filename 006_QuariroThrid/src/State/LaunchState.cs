@@ -8,13 +8,8 @@
  * LogRingBuffer keeps a bounded window of log lines, newest last.
  */
 using System.Collections.Concurrent;
-using System.Threading.Channels;
-using Downloader;
 using Quariro.Common.Config;
 using Quariro.Common.Util;
-using Quariro.Thrid.Game;
-using Quariro.Thrid.Game.Config;
-using Timer = System.Timers.Timer;
 
 namespace Quariro.Thrid.State;
 
@@ -37,7 +32,7 @@ public class LaunchStateFactory
         {
             var key = (userId, gameUserID, gameID);
 
-            if (instances.TryGetValue(key, out var svc) == false || svc == null!)
+            if (instances.TryGetValue(key, out var svc) == false || svc == null)
             {
                 svc = new(userId, gameUserID, gameID);
                 instances[key] = svc;
