@@ -429,7 +429,7 @@ public sealed partial class ServerRolePage : Page
 
         // Opens the create panel only when fewer than 3 roles are cached, and clears any name and
         // status left from an earlier attempt.
-        async void SubmitCreateInDialog()
+        async void OpenCreatePanel()
         {
             if (_server == null || _manager == null) return;
             if (_roles.Count >= 3) { ShowInfo("最多只能创建 3 个角色", InfoBarSeverity.Warning); return; }
@@ -465,7 +465,7 @@ public sealed partial class ServerRolePage : Page
 
             try
             {
-                await CreateRoleByQuariroSrcPathAsync(roleName);
+                await CreateRoleAsync(roleName);
 
                 await RefreshRolesAsync();
                 // Assigned after the refresh so the new name overrides whatever the refresh
@@ -485,7 +485,7 @@ public sealed partial class ServerRolePage : Page
             finally { createConfirmBtn.IsEnabled = true; }
         }
 
-        createNewButton.Click += (_, _) => SubmitCreateInDialog();
+        createNewButton.Click += (_, _) => OpenCreatePanel();
         backToListBtn.Click += async (_, _) => await SwitchMode(false);
         // Each control gets exactly one handler here, since the controls are built fresh for every
         // dialog.
@@ -507,7 +507,7 @@ public sealed partial class ServerRolePage : Page
     /// <summary>
     /// 创建角色（仅使用当前默认账号上下文）。
     /// </summary>
-    private async Task CreateRoleByQuariroSrcPathAsync(string roleName)
+    private async Task CreateRoleAsync(string roleName)
     {
         // Throws instead of returning so that ConfirmCreate_Click's catch can show the message in
         // the dialog.
