@@ -304,9 +304,9 @@ public sealed partial class ServerSkinPage : Page
         // ActivityOnly filters, and each receives its own category's current offset.
         var categoryFuncs = new Func<int, ItemSearchByTypeRequest>[]
         {
-            offset => new() { MasterTypeId = 10, VipOnly = "no",  IsPurchased = 0, SortType = 13, AscFlag = 0,          Offset = offset, Length = PageSize, MinRarity = 0, Version = 1, UserItemCount = 0 },
-            offset => new() { MasterTypeId = 10, VipOnly = "yes", IsPurchased = 0, SortType = 13, AscFlag = 0,          Offset = offset, Length = PageSize, MinRarity = 0, Version = 1, UserItemCount = 0 },
-            offset => new() { MasterTypeId = 10, ActivityOnly = 1, IsPurchased = 0, SortType = 13, AscFlag = 0,          Offset = offset, Length = PageSize, MinRarity = 0, Version = 1, UserItemCount = 0 },
+            offset => new() { MasterTypeId = (int)EItemMasterType.SKIN, VipOnly = "no",  IsPurchased = 0, SortType = 13, AscFlag = 0,          Offset = offset, Length = PageSize, MinRarity = 0, Version = 1, UserItemCount = 0 },
+            offset => new() { MasterTypeId = (int)EItemMasterType.SKIN, VipOnly = "yes", IsPurchased = 0, SortType = 13, AscFlag = 0,          Offset = offset, Length = PageSize, MinRarity = 0, Version = 1, UserItemCount = 0 },
+            offset => new() { MasterTypeId = (int)EItemMasterType.SKIN, ActivityOnly = 1, IsPurchased = 0, SortType = 13, AscFlag = 0,          Offset = offset, Length = PageSize, MinRarity = 0, Version = 1, UserItemCount = 0 },
         };
 
         // Keyed by EntityID, so an item returned by several categories appears once, with the last
@@ -798,7 +798,7 @@ public sealed partial class ServerSkinPage : Page
                 Offset = offset,
                 Length = length,
                 ItemType = EItemType.SERVER_GAME,
-                MasterType = 10.ToString(),
+                MasterType = ((int)EItemMasterType.SKIN).ToString(),
                 NetworkTag = true,
                 Version = 0,
                 IsHas = false
@@ -806,7 +806,7 @@ public sealed partial class ServerSkinPage : Page
 
             if (availableResp.Code == 0)
             {
-                var filtered = (availableResp.Entities ?? []).Where(item => item.MasterTypeID == 10).ToList();
+                var filtered = (availableResp.Entities ?? []).Where(item => item.MasterTypeID == (int)EItemMasterType.SKIN).ToList();
                 if (filtered.Count > 0)
                     return (filtered, null);
             }
@@ -834,7 +834,7 @@ public sealed partial class ServerSkinPage : Page
                 Offset = offset,
                 Length = length,
                 ItemType = EItemType.SERVER_GAME,
-                MasterType = 10.ToString(),
+                MasterType = ((int)EItemMasterType.SKIN).ToString(),
                 NetworkTag = true,
                 Version = 1,
                 IsHas = false
@@ -871,7 +871,7 @@ public sealed partial class ServerSkinPage : Page
                 rawItems = JsonSerializer.Deserialize<List<ItemEntity>>(entitiesEl.GetRawText(), WebApiService.SerializerOptions) ?? [];
 
             // Both stages keep only items whose MasterTypeID is 10.
-            return (rawItems.Where(item => item.MasterTypeID == 10).ToList(), null);
+            return (rawItems.Where(item => item.MasterTypeID == (int)EItemMasterType.SKIN).ToList(), null);
         }
         catch (Exception ex)
         {
