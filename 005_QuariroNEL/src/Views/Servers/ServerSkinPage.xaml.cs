@@ -1314,16 +1314,13 @@ public sealed partial class ServerSkinPage : Page
             MaxLines = 1,
             TextTrimming = TextTrimming.CharacterEllipsis
         });
+        // Free items show the free text twice, joined by a dot.
+        infoPanel.Children.Add(new TextBlock
         {
-            // Free items show the free text twice, joined by a dot.
-            var priceTb = new TextBlock
-            {
-                Text = skin.PriceText == "免费" ? "免费 · 免费" : skin.PriceText,
-                Style = (Style)Application.Current.Resources["CaptionTextBlockStyle"],
-                Foreground = (Brush)Application.Current.Resources["TextFillColorSecondaryBrush"]
-            };
-            infoPanel.Children.Add(priceTb);
-        }
+            Text = skin.PriceText == "免费" ? "免费 · 免费" : skin.PriceText,
+            Style = (Style)Application.Current.Resources["CaptionTextBlockStyle"],
+            Foreground = (Brush)Application.Current.Resources["TextFillColorSecondaryBrush"]
+        });
         infoPanel.Children.Add(new TextBlock
         {
             Text = string.IsNullOrWhiteSpace(skin.Summary) ? "暂无外观说明。" : skin.Summary,
