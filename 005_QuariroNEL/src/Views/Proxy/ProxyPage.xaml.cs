@@ -153,7 +153,6 @@ namespace Quariro.NEL.Views.Proxy
                     card.Children.Add(badge);
 
                     // Copy button
-                    var addrCopy = displayAddr;
                     var copyBtn = new Button
                     {
                         Content = new FontIcon { Glyph = "\uE8C8", FontSize = 14 },
@@ -161,19 +160,17 @@ namespace Quariro.NEL.Views.Proxy
                         Padding = new Thickness(8, 6, 8, 6)
                     };
                     ToolTipService.SetToolTip(copyBtn, "复制代理地址");
-                    // Puts the proxy address on the clipboard as plain text; the handler reads
-                    // addrCopy, the string taken for this card.
+                    // Puts the proxy address on the clipboard as plain text.
                     copyBtn.Click += (s, ev) =>
                     {
                         var dp = new Windows.ApplicationModel.DataTransfer.DataPackage();
-                        dp.SetText(addrCopy);
+                        dp.SetText(displayAddr);
                         Windows.ApplicationModel.DataTransfer.Clipboard.SetContent(dp);
                     };
                     Grid.SetColumn(copyBtn, 3);
                     card.Children.Add(copyBtn);
 
                     // Stop button
-                    var captured = proxy;
                     var stopBtn = new Button
                     {
                         Content = new FontIcon { Glyph = "\uE71A", FontSize = 14 },
@@ -181,13 +178,11 @@ namespace Quariro.NEL.Views.Proxy
                         Padding = new Thickness(8, 6, 8, 6)
                     };
                     ToolTipService.SetToolTip(stopBtn, "停止代理");
-                    // The handler holds this card's proxy in captured, so each stop button acts on
-                    // its own proxy.
                     stopBtn.Click += async (s, ev) =>
                     {
                         // Stopped through its launch state, which also takes it out of that
                         // state's proxy list; an error is ignored and the list is still rebuilt.
-                        try { await state.StopProxyServerAsync(role, captured); } catch { }
+                        try { await state.StopProxyServerAsync(role, proxy); } catch { }
                         RefreshProxyList();
                     };
                     Grid.SetColumn(stopBtn, 4);
