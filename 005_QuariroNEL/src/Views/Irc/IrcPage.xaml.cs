@@ -110,13 +110,11 @@ namespace Quariro.NEL.Views.Irc
                 // 构造默认频道
                 var channels = IrcChannelHelper.BuildDefaultChannels(senderUserId, joinedGameId);
 
-                var subscription = await cloud.SubscribeIrcAsync(
+                _subscription = await cloud.SubscribeIrcAsync(
                     senderUserId,
                     senderUsername,
                     joinedGameId,
                     channels);
-
-                _subscription = subscription;
                 _connected = true;
                 UpdateStatus("已连接", Color.FromArgb(255, 15, 123, 15));
 
@@ -407,7 +405,7 @@ namespace Quariro.NEL.Views.Irc
             }
 
             if (!string.IsNullOrWhiteSpace(roleName))
-                return roleName!;
+                return roleName;
 
             return msg.SenderUserId?.Trim() ?? "未知";
         }
