@@ -599,7 +599,6 @@ public sealed partial class LoginPage : Page
         var email = RegEmail.Text.Trim();
         var password = RegPassword.Password;
         var confirm = RegConfirm.Password;
-        var invite = RegInvite.Text.Trim();
         var code = RegCode.Text.Trim();
 
         if (string.IsNullOrEmpty(username) || string.IsNullOrEmpty(password))
