@@ -270,7 +270,7 @@ public sealed partial class ServerPluginSelectionPage : Page
                 BorderThickness = new Thickness(0)
             };
 
-            var itemGrid = new StackPanel
+            var itemPanel = new StackPanel
             {
                 Orientation = Orientation.Horizontal,
                 Spacing = 8
@@ -292,7 +292,7 @@ public sealed partial class ServerPluginSelectionPage : Page
                     VerticalAlignment = VerticalAlignment.Center
                 }
             };
-            itemGrid.Children.Add(checkIcon);
+            itemPanel.Children.Add(checkIcon);
 
             var textStack = new StackPanel { Spacing = 1, VerticalAlignment = VerticalAlignment.Center };
             textStack.Children.Add(new TextBlock
@@ -307,9 +307,9 @@ public sealed partial class ServerPluginSelectionPage : Page
                 Style = (Style)Application.Current.Resources["CaptionTextBlockStyle"],
                 Foreground = (Brush)Application.Current.Resources["TextFillColorSecondaryBrush"]
             });
-            itemGrid.Children.Add(textStack);
+            itemPanel.Children.Add(textStack);
 
-            itemRoot.Child = itemGrid;
+            itemRoot.Child = itemPanel;
             SelectedPluginList.Children.Add(itemRoot);
         }
     }
