@@ -167,7 +167,7 @@ public sealed partial class MainWindow : Window
                         var minMax = (MINMAXINFO)Marshal.PtrToStructure(lParam, typeof(MINMAXINFO))!;
                         // The scale is read on every call, so it follows the window to a monitor
                         // with another DPI, e.g. 144 DPI gives 1.5 and a minimum of 1350×900 pixels.
-                        var scale = (double)GetDpiForWindow(hwnd) / 96.0;
+                        var scale = GetDpiForWindow(hwnd) / 96.0;
                         minMax.ptMinTrackSize.x = (int)(MinWidth * scale);
                         minMax.ptMinTrackSize.y = (int)(MinHeight * scale);
                         Marshal.StructureToPtr(minMax, lParam, false);
